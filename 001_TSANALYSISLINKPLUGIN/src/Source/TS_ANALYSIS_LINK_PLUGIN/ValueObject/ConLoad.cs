@@ -1,0 +1,10 @@
+using Tekla.Structures.Analysis;
+
+
+namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
+{
+    public class ConLoad
+    {
+        public ConLoad() { }
+    }
+}

@@ -1,0 +1,9 @@
+using Tekla.Structures.Analysis;
+
+namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
+{
+    public class Constraint
+    {
+        public Constraint() { }
+    }
+}

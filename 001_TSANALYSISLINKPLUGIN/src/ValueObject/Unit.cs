@@ -1,0 +1,46 @@
+namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
+{
+    public class Unit
+    {
+        private int lengthUnit = 6;
+        private int forceUnit = 7;
+        private string tempUnit = string.Empty; 
+        private double lengthUnitMultiplier = 1; 
+        private double forceUnitMultiplier = 1;
+
+        public int LengthUnit
+        {
+            get { return lengthUnit; }
+            set { lengthUnit = value; }
+        }
+
+        public int ForceUnit
+        {
+            get { return forceUnit; }
+            set { forceUnit = value; }
+        }
+
+        public string TempUnit
+        {
+            get { return tempUnit; }
+            set { tempUnit = value; }
+        }
+
+        public double LengthUnitMultiplier
+        {
+            get { return lengthUnitMultiplier; }
+            set { lengthUnitMultiplier = value; }
+        }
+
+        public double ForceUnitMultiplier
+        {
+            get { return forceUnitMultiplier; }
+            set { forceUnitMultiplier = value; }
+        }
+
+        public override string ToString()
+        {
+            return lengthUnit + ",\t" + forceUnit + ",\t" + "BTU" + ",\t" + tempUnit;
+        }
+    }
+}
