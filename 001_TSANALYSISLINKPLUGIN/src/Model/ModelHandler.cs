@@ -7,7 +7,6 @@ using Tekla.Structures.Analysis;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
-using TS_ANALYSIS_LINK_PLUGIN.Entity;
 using TS_ANALYSIS_LINK_PLUGIN.Handler;
 using TS_ANALYSIS_LINK_PLUGIN.Model.ProfileManagement;
 using TS_ANALYSIS_LINK_PLUGIN.ValueObject;
@@ -295,7 +294,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// </summary>
 		public bool CreateExternalModel(string pathToFile) {
 			string fileExtension = ExportFormatHandler.GetFileExtension(exportFormat);
-			string filePath = pathToFile + "\\" + AnalysisModelName +  fileExtension;
+			string filePath = System.IO.Path.Combine(pathToFile, AnalysisModelName + fileExtension);
 
 			IResultFileParser parser = ParserFactory.GetParser(this);
 			this.externalModel = parser.ParseResultFile(filePath, this);

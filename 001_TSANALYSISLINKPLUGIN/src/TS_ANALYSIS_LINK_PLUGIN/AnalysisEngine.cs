@@ -88,7 +88,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN
                 //export analytical model
                 IResultFileExporter exporter = ExporterFactory.GetExporter(this.modelHandler);
                 this.modelHandler.CreateActualModel();
-                string fileName = this.modelHandler.ModelPath + "\\Analysis\\" +this.modelHandler.AnalysisModelName;
+                string fileName = System.IO.Path.Combine(this.modelHandler.ModelPath, "Analysis", this.modelHandler.AnalysisModelName);
                 if (this.modelHandler.Merge) this.modelHandler.CreateExternalModel(fileName);
                 exporter.Export(fileName);
             }

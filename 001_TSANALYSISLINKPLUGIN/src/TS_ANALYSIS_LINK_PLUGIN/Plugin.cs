@@ -124,7 +124,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN
             this.modelHandler.ManageRigidLink = choiceForm.RigidLinkChecked;
 
             OperationLog operationLog = OperationLog.GetInstance();
-            OperationLog.SetBasePathAndName(this.modelHandler.ModelPath + "\\Analysis\\" + this.modelHandler.AnalysisModelName, this.analysisApplicationName);
+            OperationLog.SetBasePathAndName(System.IO.Path.Combine(this.modelHandler.ModelPath, "Analysis", this.modelHandler.AnalysisModelName), this.analysisApplicationName);
 
             //Task execution
             try

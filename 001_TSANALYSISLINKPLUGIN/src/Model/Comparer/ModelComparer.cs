@@ -30,8 +30,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Comparer
         public void SetModels(AnalysisDesignModel actualModel, AnalysisDesignModel acquiredModel)
         {
             // Clear the results of any previous compare models
-            newAcquiredMember.Clear();
-            newAcquiredPlate.Clear();
+            this.newAcquiredMember.Clear();
+            this.newAcquiredPlate.Clear();
 
             unalignedMemberModelIds.Clear();
             unalignedPlateModelIds.Clear();

@@ -12,4 +12,16 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model
         public const int FORCE_UNIT_MN = 8;      // メガニュートン
 
     }
+
+    public enum ForceUnitEnum
+    {
+        LBF = ForceUM.FORCE_UNIT_LBF,
+        KIPS = ForceUM.FORCE_UNIT_KIP,
+        KGF = ForceUM.FORCE_UNIT_KG,
+        TONF = ForceUM.FORCE_UNIT_METRICTON,
+        N = ForceUM.FORCE_UNIT_N,
+        DN = ForceUM.FORCE_UNIT_DN,
+        KN = ForceUM.FORCE_UNIT_KN,
+        MN = ForceUM.FORCE_UNIT_MN
+    }
 }

@@ -1,7 +1,7 @@
 using System;
 using Tekla.Structures.Analysis;
 using Tekla.Structures.Geometry3d;
-using Tekla.Structures.Model.Position;
+using static Tekla.Structures.Model.Position;
 using TS_ANALYSIS_LINK_PLUGIN.Model.ProfileManagement;
 
 namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject

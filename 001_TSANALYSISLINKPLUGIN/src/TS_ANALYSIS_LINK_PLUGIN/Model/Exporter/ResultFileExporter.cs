@@ -131,7 +131,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
 
             // Export
             String extension = ExportFormatHandler.GetFileExtension(modelHandler.ExportFormat);
-            String fileName = folder + "\\" + modelHandler.AnalysisModelName + extension;
+            String fileName = Path.Combine(folder, modelHandler.AnalysisModelName + extension);
             if (modelHandler.Merge)
             {
                 try

@@ -1,4 +1,3 @@
-using TS_ANALYSIS_LINK_PLUGIN.Types;
 using TS_ANALYSIS_LINK_PLUGIN.ValueObject;
 
 namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser

@@ -4,7 +4,6 @@ using System.IO;
 using TS_ANALYSIS_LINK_PLUGIN.Util;
 using TS_ANALYSIS_LINK_PLUGIN.ValueObject;
 using TS_ANALYSIS_LINK_PLUGIN.Model.Parser;
-using TS_ANALYSIS_LINK_PLUGIN.Types;
 namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
 {
     public class ModestResultFileParser : ResultFileParser

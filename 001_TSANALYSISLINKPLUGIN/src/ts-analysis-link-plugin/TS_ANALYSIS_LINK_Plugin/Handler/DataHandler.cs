@@ -7,7 +7,6 @@ using Tekla.Structures.Model;
 using TS_ANALYSIS_LINK_PLUGIN.ApplicationException;
 using TS_ANALYSIS_LINK_PLUGIN.Data;
 using TS_ANALYSIS_LINK_PLUGIN.Model;
-using TS_ANALYSIS_LINK_PLUGIN.Presenter;
 using TS_ANALYSIS_LINK_PLUGIN.View;
 using Point = Tekla.Structures.Geometry3d.Point;
 using Solid = Tekla.Structures.Geometry3d.Solid;
