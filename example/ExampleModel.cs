@@ -94,8 +94,8 @@ namespace Example
             if (!hea)
             {
                 // the beam is pinned to the columns
-                analysisPart.AnalysisPartBarAttributes.BarStartCondition.Connectivity.Connectivity[4] = AnalysisConnectivity.ConnectivityEnum.HINGED;
-                analysisPart.AnalysisPartBarAttributes.BarEndCondition.Connectivity.Connectivity[4] = AnalysisConnectivity.ConnectivityEnum.HINGED;
+                analysisPart.AnalysisPartBarAttributes.BarStartCondition.Connectivity.Connectivity[4] = AnalysisConnectivity.ConnectivityEnum.FREE;
+                analysisPart.AnalysisPartBarAttributes.BarEndCondition.Connectivity.Connectivity[4] = AnalysisConnectivity.ConnectivityEnum.FREE;
             }
             analysisPart.Insert();
             return member;
@@ -109,7 +109,7 @@ namespace Example
             slab.Material.MaterialString = "C30/37";
             slab.Insert();
 
-            AnalysisArea area = new AnalysisArea { Label = new AnalysisLabel(1), FatherObjectID = slab.Identifier, AnalysisType = AnalysisPart.AnalysisTypeEnum.SHELL, Thickness = 200 };
+            AnalysisArea area = new AnalysisArea { Label = new AnalysisLabel(1), FatherObjectID = slab.Identifier, AnalysisType = AnalysisPart.AnalysisTypeEnum.SLAB, Thickness = 200 };
             foreach (AnalysisNode corner in corners) area.Area.Positions.Add(new AnalysisPosition(corner));
             AnalysisPart analysisPart = new AnalysisPart
             {

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using System.Windows.Forms;
+using Microsoft.Win32;
 using Example;
 using TS_ANALYSIS_LINK_PLUGIN.Data;
 using Xunit;
@@ -33,6 +33,11 @@ namespace Tests
             return plugin.Run(plugin.DefineInput());
         }
 
+        public static string ResultFile(string folder, string extension = ".mgt")
+        {
+            return Path.Combine(folder, "Analysis", ExampleModel.AnalysisModelName, ExampleModel.AnalysisModelName + extension);
+        }
+
         [Fact]
         public void ExportWritesTheModelToMgt()
         {
@@ -40,11 +45,43 @@ namespace Tests
             using (Dialogs dialogs = Answer())
             {
                 Assert.True(Run("TS_MIDAS_PLUGIN", "1"));
-                string file = Path.Combine(folder, "Analysis", ExampleModel.AnalysisModelName, ExampleModel.AnalysisModelName + ".mgt");
-                string text = File.ReadAllText(file);
-                Console.WriteLine(text);
-                Console.WriteLine(string.Join("|", dialogs.Seen) + " // " + string.Join("|", dialogs.Messages));
+                Assert.Equal(new[] { "SelectionForm", "ChoiceForm", "MessageBoxForm" }, dialogs.Seen);
+                Assert.Equal("Operation completed.", dialogs.Messages[0]);
             }
+            string text = File.ReadAllText(ResultFile(folder)).Replace("\t", " ");
+            Assert.Matches(@"\*NODE\s+1, 0 , 0 , 0 ;[^*]+6, 0 , 5000 , 4000 ;", text);
+            Assert.Matches(@"3\s+,BEAM\s+,1\s+,2\s+,3\s+,4\s+,0", text);
+            Assert.Matches(@"10001,\s+PLATE,\s+2,\s+1,\s+3,\s+4,\s+5,\s+6", text);
+            Assert.Matches(@"1,\s+STEEL,\s+S355,.*EN05\(S\)", text);
+            Assert.Matches(@"1,\s+DBUSER,\s+HE300A,", text);
+            Assert.Matches(@"\*CONSTRAINT\s+1,\s+111111,", text);
+            Assert.Matches(@"3\s+,\s+NO,\s+000010,", text);
+            Assert.Matches(@"\*BEAMLOAD\s+3,\s+BEAM,\s+UNILOAD,\s+LZ,", text);
+            Assert.Matches(@"\*CONLOAD\s+4,\s+0,\s+0,\s+-5000,", text);
+            Assert.Matches(@"\*ELASTICLINK\s+\d+,\s+5,\s+6,\s+RIGID", text);
+            Assert.True(File.Exists(Path.Combine(folder, "Analysis", ExampleModel.AnalysisModelName, "TS_MIDAS_PLUGIN.log")));
+        }
+
+        [Fact]
+        public void MissingMaterialMappingFileStopsTheRun()
+        {
+            string folder = NewModel();
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Tekla\Structures\Plugins\AnalysisDotNet\TS_MIDAS_PLUGIN", true))
+            using (Dialogs dialogs = Answer())
+            {
+                object mapping = key.GetValue("MaterialMappingFile");
+                key.SetValue("MaterialMappingFile", "001_TSANALYSISLINKPLUGIN/settings/NoSuchFile.txt");
+                try
+                {
+                    Assert.False(Run("TS_MIDAS_PLUGIN", "1"));
+                }
+                finally
+                {
+                    key.SetValue("MaterialMappingFile", mapping);
+                }
+                Assert.Equal(new[] { "Material mapping file not found. Aborting" }, dialogs.Messages);
+            }
+            Assert.False(File.Exists(ResultFile(folder)));
         }
     }
 }

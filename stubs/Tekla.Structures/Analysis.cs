@@ -321,11 +321,11 @@ namespace Tekla.Structures.Analysis
 
     public class AnalysisPart : AnalysisObject
     {
-        /// <summary>The plug-in writes LINEAR_BAR bars as beams and reads beams back as FRAME: the same value.</summary>
-        public enum AnalysisTypeEnum
-        {
-            FRAME, LINEAR_BAR = FRAME, TRUSS, RigidBeam, PLATE, SHELL, MEMBRANE, SLAB, WALL, LINE_PLATE_LINE, IGNORE
-        }
+        /// <summary>
+        /// The plug-in writes LINEAR_BAR bars as beams and reads beams back as FRAME: the same value.
+        /// A plate read back from a file keeps the first value, and the plug-in takes such plates as SLAB.
+        /// </summary>
+        public enum AnalysisTypeEnum { SLAB, FRAME, LINEAR_BAR = FRAME, TRUSS, RigidBeam, WALL, LINE_PLATE_LINE }
 
         public Identifier PartID { get; set; } = new Identifier();
         public AnalysisCrossSection Profile { get; set; } = new AnalysisCrossSection();

@@ -1176,7 +1176,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                 }
                 else
                 {
-                    if (Types[0] == '0')
+                    if (Types[0] == '1')
                     {
                         frameRls.StartTypeUx = AnalysisConnectivity.ConnectivityEnum.FREE;
                     }
@@ -1204,7 +1204,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                 }
                 else
                 {
-                    if (Types[1] == '0')
+                    if (Types[1] == '1')
                     {
                         frameRls.StartTypeUy = AnalysisConnectivity.ConnectivityEnum.FREE;
                     }
@@ -1232,7 +1232,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                 }
                 else
                 {
-                    if (Types[2] == '0')
+                    if (Types[2] == '1')
                     {
                         frameRls.StartTypeUz = AnalysisConnectivity.ConnectivityEnum.FREE;
                     }
@@ -1257,7 +1257,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                 }
                 else
                 {
-                    if (Types[3] == '0')
+                    if (Types[3] == '1')
                     {
 
                         frameRls.StartTypeMx = AnalysisConnectivity.ConnectivityEnum.FREE;
@@ -1283,7 +1283,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                 }
                 else
                 {
-                    if (Types[4] == '0')
+                    if (Types[4] == '1')
                     {
 
                         frameRls.StartTypeMy = AnalysisConnectivity.ConnectivityEnum.FREE;
@@ -1309,7 +1309,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                 }
                 else
                 {
-                    if (Types[5] == '0')
+                    if (Types[5] == '1')
                     {
 
                         frameRls.StartTypeMz = AnalysisConnectivity.ConnectivityEnum.FREE;
@@ -1339,7 +1339,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                 else
                 {
 
-                    if (Start_End[0] == '0')
+                    if (Start_End[0] == '1')
                     {
 
                         frameRls.EndTypeUx = AnalysisConnectivity.ConnectivityEnum.FREE;
@@ -1367,7 +1367,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                 }
                 else
                 {
-                    if (Start_End[1] == '0')
+                    if (Start_End[1] == '1')
                     {
                         frameRls.EndTypeUy = AnalysisConnectivity.ConnectivityEnum.FREE;
                     }
@@ -1395,7 +1395,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                 else
                 {
 
-                    if (Start_End[2] == '0')
+                    if (Start_End[2] == '1')
                     {
 
                         frameRls.EndTypeUz = AnalysisConnectivity.ConnectivityEnum.FREE;
@@ -1422,7 +1422,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                 else
                 {
 
-                    if (Start_End[3] == '0')
+                    if (Start_End[3] == '1')
                     {
 
                         frameRls.EndTypeMx = AnalysisConnectivity.ConnectivityEnum.FREE;
@@ -1449,7 +1449,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                 else
                 {
 
-                    if (Start_End[4] == '0')
+                    if (Start_End[4] == '1')
                     {
 
                         frameRls.EndTypeMy = AnalysisConnectivity.ConnectivityEnum.FREE;
@@ -1476,7 +1476,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                 else
                 {
 
-                    if (Start_End[5] == '0')
+                    if (Start_End[5] == '1')
                     {
 
                         frameRls.EndTypeMz = AnalysisConnectivity.ConnectivityEnum.FREE;

@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Example;
+using Tekla.Structures;
+using Tekla.Structures.Analysis;
+using Tekla.Structures.Geometry3d;
+using Tekla.Structures.Model;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("Plug-in")]
+    public class MidasImportTests
+    {
+        public MidasImportTests() { Settings.Load(); }
+
+        public static Dialogs AcceptAll(Dialogs dialogs)
+        {
+            return dialogs.On("AggregatedResultForm", f =>
+            {
+                foreach (string button in new[] { "buttonProfilesSelectAll", "buttonThicknessSelectAll", "buttonNewsSelectAll", "buttonReleasesSelectAll", "buttonRestraintsSelectAll" })
+                    Dialogs.Click(f, button);
+                Dialogs.Click(f, "button1");
+            });
+        }
+
+        /// <summary>Exports the example model, then edits the file as MIDAS would.</summary>
+        private static string ExportAndEdit(Func<string, string> edit)
+        {
+            string folder = MidasExportTests.NewModel();
+            using (MidasExportTests.Answer()) Assert.True(MidasExportTests.Run("TS_MIDAS_PLUGIN", "1"));
+            string file = MidasExportTests.ResultFile(folder);
+            File.WriteAllText(file, edit(File.ReadAllText(file)));
+            return folder;
+        }
+
+        private static Part PartById(int id)
+        {
+            return (Part)new Model().SelectModelObject(new Identifier(id));
+        }
+
+        private static string Status(ModelObject part)
+        {
+            string status = string.Empty;
+            part.GetUserProperty("TS-MIDAS_status", ref status);
+            return status;
+        }
+
+        [Fact]
+        public void ImportAppliesTheAcceptedChanges()
+        {
+            ExportAndEdit(text => text.Replace("IPE300", "IPE360").Replace("YES,\t200,", "YES,\t250,")
+                .Replace("\t10001,", "\t4\t,BEAM\t,1\t,1\t,5\t,6\t,0\n\t10001,"));
+            int partsBefore = new Model().GetModelObjectSelector().GetAllObjectsWithType(ModelObject.ModelObjectEnum.BEAM).GetSize();
+            using (Dialogs dialogs = AcceptAll(MidasExportTests.Answer()))
+            {
+                Assert.True(MidasExportTests.Run("TS_MIDAS_PLUGIN", "6"));
+                Assert.Equal(new[] { "SelectionForm", "ChoiceForm", "AggregatedResultForm", "MessageBoxForm" }, dialogs.Seen);
+                Assert.Equal("Operation completed.", dialogs.Messages[0]);
+            }
+            Assert.Equal("IPE360", PartById(3).Profile.ProfileString);
+            Assert.Equal("Modified", Status(PartById(3)));
+            Assert.Equal("HEA300", PartById(1).Profile.ProfileString);
+            Assert.Equal(string.Empty, Status(PartById(1)));
+            Assert.Equal("250", PartById(4).Profile.ProfileString);
+            ModelObjectEnumerator beams = new Model().GetModelObjectSelector().GetAllObjectsWithType(ModelObject.ModelObjectEnum.BEAM);
+            Assert.Equal(partsBefore + 1, beams.GetSize());
+            Beam inserted = null;
+            while (beams.MoveNext()) if (Status((Beam)beams.Current) == "New") inserted = (Beam)beams.Current;
+            Assert.Equal("HEA300", inserted.Profile.ProfileString);
+            Assert.Equal(6000, Distance.PointToPoint(inserted.StartPoint, inserted.EndPoint), 3);
+        }
+
+        [Fact]
+        public void ComparerRules_MissingPartIsDeleted_ChangedReleasesApplied()
+        {
+            ExportAndEdit(text => text
+                .Replace("\t1\t,BEAM\t,1\t,1\t,1\t,3\t,0\t; Tekla ID: 1\n", string.Empty)
+                .Replace("NO,\t000010,", "NO,\t000000,").Replace("\t\t\t\t000010,", "\t\t\t\t000000,"));
+            using (Dialogs dialogs = AcceptAll(MidasExportTests.Answer())) Assert.True(MidasExportTests.Run("TS_MIDAS_PLUGIN", "6"));
+
+            Assert.Equal("Deleted", Status(PartById(1)));
+            Assert.Equal(string.Empty, Status(PartById(2)));
+            AnalysisPart beam = new AnalysisPart { AnalysisModelName = ExampleModel.AnalysisModelName, PartID = new Identifier(3) };
+            Assert.True(beam.Select());
+            Assert.Equal(AnalysisConnectivity.ConnectivityEnum.FIXED, beam.AnalysisPartBarAttributes.BarStartCondition.Connectivity.Connectivity[4]);
+            Assert.Equal(AnalysisConnectivity.ConnectivityEnum.FIXED, beam.AnalysisPartBarAttributes.BarEndCondition.Connectivity.Connectivity[4]);
+        }
+
+        [Fact]
+        public void ImportWithoutResultFileShowsTheNoResultsMessage()
+        {
+            string folder = MidasExportTests.NewModel();
+            using (Dialogs dialogs = MidasExportTests.Answer())
+            {
+                Assert.True(MidasExportTests.Run("TS_MIDAS_PLUGIN", "6"));
+                Assert.Equal(new[] { "SelectionForm", "ChoiceForm", "MessageBoxForm" }, dialogs.Seen);
+                Assert.Equal(ExpectedText("albl_MsgNoResultsMessage"), dialogs.Messages[0]);
+            }
+            Assert.Equal(string.Empty, Status(PartById(3)));
+        }
+
+        private static string ExpectedText(string key)
+        {
+            foreach (string line in File.ReadAllLines(Path.Combine(Settings.Root, "001_TSANALYSISLINKPLUGIN", "settings", "Localization.txt")))
+                if (line.StartsWith(key + "=")) return line.Substring(key.Length + 1);
+            return null;
+        }
+    }
+}
