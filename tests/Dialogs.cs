@@ -56,7 +56,8 @@ namespace Tests
                 Action<Form> answer;
                 if (answers.TryGetValue(type, out answer))
                 {
-                    answer(form);
+                    // after this tick, so that a dialog the answer opens is answered too
+                    form.BeginInvoke(answer, form);
                 }
                 else if (type == "MessageBoxForm")
                 {

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.IO;
 using System.Windows.Forms;
 using Example;
@@ -15,10 +17,11 @@ namespace Tests
     {
         public MidasImportTests() { Settings.Load(); }
 
-        public static Dialogs AcceptAll(Dialogs dialogs)
+        public static Dialogs AcceptAll(Dialogs dialogs, Action<Form> review = null)
         {
             return dialogs.On("AggregatedResultForm", f =>
             {
+                if (review != null) review(f);
                 foreach (string button in new[] { "buttonProfilesSelectAll", "buttonThicknessSelectAll", "buttonNewsSelectAll", "buttonReleasesSelectAll", "buttonRestraintsSelectAll" })
                     Dialogs.Click(f, button);
                 Dialogs.Click(f, "button1");
@@ -78,7 +81,22 @@ namespace Tests
             ExportAndEdit(text => text
                 .Replace("\t1\t,BEAM\t,1\t,1\t,1\t,3\t,0\t; Tekla ID: 1\n", string.Empty)
                 .Replace("NO,\t000010,", "NO,\t000000,").Replace("\t\t\t\t000010,", "\t\t\t\t000000,"));
-            using (Dialogs dialogs = AcceptAll(MidasExportTests.Answer())) Assert.True(MidasExportTests.Run("TS_MIDAS_PLUGIN", "6"));
+            List<string> details = new List<string>();
+            Action<Form> closeDetails = f => { details.Add(f.GetType().Name + ": " + ListText(f)); Dialogs.Click(f, "buttonClose"); };
+            using (Dialogs dialogs = MidasExportTests.Answer().On("IssueDetailsForm", closeDetails).On("MemberReleasesChangesDetailsForm", closeDetails))
+            {
+                AcceptAll(dialogs, f =>
+                {
+                    ListView issues = (ListView)f.Controls.Find("listViewIssues", true)[0];
+                    issues.Items[0].Selected = true;
+                    f.GetType().GetMethod("ListViewIssues_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { issues, EventArgs.Empty });
+                    Dialogs.Click(f, "buttonReleaseChangesDetails");
+                });
+                Assert.True(MidasExportTests.Run("TS_MIDAS_PLUGIN", "6"));
+            }
+            Assert.Matches(@"^IssueDetailsForm: 1 .*HEA300.*S355", details[0]);
+            Assert.Matches(@"^MemberReleasesChangesDetailsForm: 3 Old start release .*FREE.*New start release (CONNECTED ; 0 ){6}", details[1]);
+            Assert.Equal(1, Tekla.Structures.Model.UI.ModelObjectSelector.Selected[0].Identifier.ID);
 
             Assert.Equal("Deleted", Status(PartById(1)));
             Assert.Equal(string.Empty, Status(PartById(2)));
@@ -99,6 +117,15 @@ namespace Tests
                 Assert.Equal(ExpectedText("albl_MsgNoResultsMessage"), dialogs.Messages[0]);
             }
             Assert.Equal(string.Empty, Status(PartById(3)));
+        }
+
+        private static string ListText(Form form)
+        {
+            string text = string.Empty;
+            foreach (Control control in form.Controls.Find("listViewActual", true).Length > 0 ? form.Controls.Find("listViewActual", true) : form.Controls.Find("listViewReleases", true))
+                foreach (ListViewItem item in ((ListView)control).Items)
+                    foreach (ListViewItem.ListViewSubItem sub in item.SubItems) text += sub.Text + " ";
+            return text;
         }
 
         private static string ExpectedText(string key)
