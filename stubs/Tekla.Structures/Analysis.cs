@@ -340,6 +340,15 @@ namespace Tekla.Structures.Analysis
 
         public ArrayList GetAnalysisBars() { return AnalysisBars; }
 
+        /// <summary>The part's bars get their IDs as well.</summary>
+        public override bool Insert()
+        {
+            if (!base.Insert()) return false;
+            foreach (AnalysisBar bar in AnalysisBars)
+                if (!bar.ID.IsValid()) bar.ID = new Identifier(++AnalysisModel.lastId);
+            return true;
+        }
+
         /// <summary>Finds the analysis part of the physical part PartID.</summary>
         public override bool Select()
         {
