@@ -1,0 +1,42 @@
+using System.IO;
+using Example;
+using Tekla.Structures.Analysis;
+using TS_ANALYSIS_LINK_PLUGIN.Handler;
+using TS_ANALYSIS_LINK_PLUGIN.Model;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("Plug-in")]
+    public class DataHandlerTests
+    {
+        public DataHandlerTests() { Settings.Load(); }
+
+        [Fact]
+        public void ExportListsNodesAndMembersWithTheirNodes()
+        {
+            MidasExportTests.NewModel();
+            string file = Path.Combine(Settings.Root, ExampleModel.AnalysisModelName + ".mgt");
+            try
+            {
+                using (Dialogs dialogs = new Dialogs())
+                {
+                    DataHandler.AnalysisModel = new AnalysisModel { AnalysisModelName = ExampleModel.AnalysisModelName };
+                    DataHandler.OpenApplication();
+                    DataHandler.Export(new ModelHandler("TS_MIDAS_PLUGIN", ExampleModel.AnalysisModelName));
+                    DataHandler.CloseApplication();
+                    Assert.Contains("export", dialogs.Messages);
+                }
+                string text = File.ReadAllText(file);
+                for (int label = 1; label <= 6; label++) Assert.Matches(@"(?m)^node id:\d+ " + label + " ", text);
+                Assert.Matches(@"(?m)^member id:1 .* snode 1 eNode 3\r?$", text);
+                Assert.Matches(@"(?m)^member id:2 .* snode 2 eNode 4\r?$", text);
+                Assert.Matches(@"(?m)^member id:3 .* snode 3 eNode 4\r?$", text);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
