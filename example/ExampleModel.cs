@@ -14,11 +14,11 @@ namespace Example
     {
         public const string AnalysisModelName = "Frame";
 
-        public static void Fill(string modelFolder)
+        public static void Fill(string modelFolder, bool useModelMerge = false)
         {
             Model.Open(modelFolder, Path.GetFileName(Path.GetFullPath(modelFolder)));
             Directory.CreateDirectory(Path.Combine(modelFolder, "Analysis", AnalysisModelName));
-            new AnalysisModel { AnalysisModelName = AnalysisModelName }.Insert();
+            new AnalysisModel { AnalysisModelName = AnalysisModelName, UseModelMerge = useModelMerge }.Insert();
 
             AnalysisNode n1 = AddNode(1, 0, 0, 0, true), n2 = AddNode(2, 6000, 0, 0, true);
             AnalysisNode n3 = AddNode(3, 0, 0, 4000, false), n4 = AddNode(4, 6000, 0, 4000, false);

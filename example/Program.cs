@@ -8,8 +8,9 @@ using TS_ANALYSIS_LINK_PLUGIN.Data;
 namespace Example
 {
     /// <summary>
-    /// Does Tekla Structures' part for the plug-in: Example.exe APPLICATION TASK MODELFOLDER
+    /// Does Tekla Structures' part for the plug-in: Example.exe APPLICATION TASK MODELFOLDER [merge]
     /// (e.g. TS_MIDAS_PLUGIN 1 /tmp/model): fills the model, runs the plug-in's task, prints the model.
+    /// "merge" turns on the analysis model's merge option.
     /// </summary>
     public static class Program
     {
@@ -18,10 +19,10 @@ namespace Example
         {
             if (args.Length < 3)
             {
-                Console.WriteLine("usage: Example.exe TS_MIDAS_PLUGIN|TS_MODEST_PLUGIN TASK MODELFOLDER");
+                Console.WriteLine("usage: Example.exe TS_MIDAS_PLUGIN|TS_MODEST_PLUGIN TASK MODELFOLDER [merge]");
                 return 2;
             }
-            ExampleModel.Fill(args[2]);
+            ExampleModel.Fill(args[2], args.Length > 3 && args[3] == "merge");
             if (Environment.GetEnvironmentVariable("XS_AD_ENVIRONMENT") == null) Environment.SetEnvironmentVariable("XS_AD_ENVIRONMENT", "europe");
             if (Environment.GetEnvironmentVariable("XS_LANGUAGE") == null) Environment.SetEnvironmentVariable("XS_LANGUAGE", "ENGLISH");
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using Microsoft.Win32;
 using Example;
 using TS_ANALYSIS_LINK_PLUGIN.Data;
@@ -12,10 +13,10 @@ namespace Tests
     {
         public MidasExportTests() { Settings.Load(); }
 
-        public static string NewModel()
+        public static string NewModel(bool useModelMerge = false)
         {
             string folder = Path.Combine(Path.GetTempPath(), "ts-link-" + Guid.NewGuid().ToString("N"));
-            ExampleModel.Fill(folder);
+            ExampleModel.Fill(folder, useModelMerge);
             return folder;
         }
 
@@ -60,6 +61,21 @@ namespace Tests
             Assert.Matches(@"\*CONLOAD\s+4,\s+0,\s+0,\s+-5000,", text);
             Assert.Matches(@"\*ELASTICLINK\s+\d+,\s+5,\s+6,\s+RIGID", text);
             Assert.True(File.Exists(Path.Combine(folder, "Analysis", ExampleModel.AnalysisModelName, "TS_MIDAS_PLUGIN.log")));
+        }
+
+        [Fact]
+        public void ExportWithMergeKeepsWhatTheAnalysisProgramAdded()
+        {
+            string folder = NewModel(true);
+            string file = ResultFile(folder);
+            using (Answer()) Assert.True(Run("TS_MIDAS_PLUGIN", "1"));
+            File.WriteAllText(file, File.ReadAllText(file).Replace("*ENDDATA", "*LOADCOMB\n   NAME=ULS, GEN, ACTIVE, 0, 0, , 0, 0\n        ST, LIVE, 1.5\n*ENDDATA"));
+            using (Answer()) Assert.True(Run("TS_MIDAS_PLUGIN", "1"));
+            string text = File.ReadAllText(file);
+            Assert.StartsWith("; MERGE active", text);
+            Assert.Contains("NAME=ULS, GEN", text);
+            Assert.Single(Regex.Matches(text, @"\*NODE"));
+            Assert.Single(Regex.Matches(text, @"\*ENDDATA"));
         }
 
         [Fact]
