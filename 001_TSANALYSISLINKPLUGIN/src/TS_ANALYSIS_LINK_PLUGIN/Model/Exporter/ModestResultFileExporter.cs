@@ -158,7 +158,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                         stringToAdd += '\t';
                         stringToAdd += element.ID.ToString();
                         stringToAdd += "\t,";
-                        if (element.AnalysisType == Tekla.Structures.Analysis.AnalysisPart.AnalysisTypeEnum.RigidBeam)
+                        if (element.AnalysisType == Tekla.Structures.Analysis.AnalysisPart.AnalysisTypeEnum.LINEAR_BAR)
                         {
                             stringToAdd += "BEAM";
                         }
@@ -179,17 +179,17 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                         stringToAdd += betaAngle.ToString();
 
                         // Add ID to import
-                        stringToAdd += "\t; Tekla ID: ";
-                        stringToAdd += element.ModelID.ToString();
+                        stringToAdd += "\t; [";
+                        stringToAdd += element.ModelID.ToString() + "]";
 
                         if (this.modelHandler.ExportFormat == ExportFormatEnum.TSM)
                         {
-                            stringToAdd += "\t; Tekla GUID: ";
+                            stringToAdd += "\t; [";
 
                             if (!string.IsNullOrEmpty(element.ExternalGuid))
-                                stringToAdd += element.ExternalGuid;
+                                stringToAdd += element.ExternalGuid + "]";
                             else
-                                stringToAdd += element.ModelGUID;
+                                stringToAdd += element.ModelGUID + "]";
                         }
 
 

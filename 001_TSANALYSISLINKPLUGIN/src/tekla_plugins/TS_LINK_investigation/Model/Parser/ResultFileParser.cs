@@ -1538,14 +1538,14 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
 
             if (modelHandler.ExportFormat == ExportFormatEnum.TSM)
             {
-                if (splitParametersById.Value.Length >= 9)
+                if (splitParametersById.Value.Length >= 8)
                 {
-                    externalId = splitParametersById.Value[8].Replace("[", "").Replace("]", "");
+                    externalId = splitParametersById.Value[7].Replace("[", "").Replace("]", "").Trim();
                     member.ExternalId = externalId;
                 }
-                if (splitParametersById.Value.Length >= 10)
+                if (splitParametersById.Value.Length >= 9)
                 {
-                    externalGuid = splitParametersById.Value[9].Replace("[", "").Replace("]", "");
+                    externalGuid = splitParametersById.Value[8].Replace("[", "").Replace("]", "").Trim();
                     member.ExternalGuid = externalGuid;
                 }
                
