@@ -16,7 +16,7 @@ namespace Tests
             string folder = MidasExportTests.NewModel();
             new Model().SelectModelObject(new Identifier(3)).SetUserProperty("EXTERNAL_GUID", "EXT-3");
             using (MidasExportTests.Answer()) Assert.True(MidasExportTests.Run("TS_MODEST_PLUGIN", "1"));
-            return Path.Combine(folder, "Analysis", ExampleModel.AnalysisModelName, ExampleModel.AnalysisModelName + ".tsm");
+            return MidasExportTests.ResultFile(folder, ".tsm");
         }
 
         private static string Property(int id, string name)
@@ -46,22 +46,21 @@ namespace Tests
         public void ImportAppliesAnEditedTsm()
         {
             string file = Export();
-            // ModeSt: IPE360 on element 3, a new beam 4 from node 4 to node 5
-            File.WriteAllText(file, File.ReadAllText(file).Replace("\t3\t,BEAM\t,1\t,2\t", "\t3\t,BEAM\t,1\t,3\t")
+            // ModeSt: IPE360 on element 3, 250 mm for the slab's thickness, a new beam 4 from node 4 to node 5
+            File.WriteAllText(file, File.ReadAllText(file).Replace("\t3\t,BEAM\t,1\t,2\t", "\t3\t,BEAM\t,1\t,3\t").Replace("\t1,2,200", "\t1,2,250")
                 .Replace("*BIDI", "\t4\t,BEAM\t,1\t,2\t,4\t,5\t,0\t; [0]\t; [NEW-4]\n*BIDI")
                 .Replace("*ELASTICLINK", "3,\tDBUSER,\tIPE360,\tCC,\t1,\t0,\t0,\t0,\t0,\t0,\tYES,\tNO,\tH,\t1,\tEN,\tIPE360\n*ELASTICLINK"));
-            using (MidasExportTests.Answer().On("AggregatedResultForm", f =>
+            using (Dialogs dialogs = MidasImportTests.AcceptAll(MidasExportTests.Answer()))
             {
-                Dialogs.Click(f, "buttonProfilesSelectAll");
-                Dialogs.Click(f, "buttonNewsSelectAll");
-                Dialogs.Click(f, "button1");
-            }))
                 Assert.True(MidasExportTests.Run("TS_MODEST_PLUGIN", "6"));
+                Assert.Equal(new[] { "ChoiceForm", "AggregatedResultForm", "MessageBoxForm" }, dialogs.Seen);
+            }
 
             Part beam = (Part)new Model().SelectModelObject(new Identifier(3));
             Assert.Equal("IPE360", beam.Profile.ProfileString);
             Assert.Equal("Modified", Property(3, "TS-ModeSt_status"));
             Assert.Equal("", Property(1, "TS-ModeSt_status"));
+            Assert.Equal("250", ((Part)new Model().SelectModelObject(new Identifier(4))).Profile.ProfileString);
             Part added = null;
             ModelObjectEnumerator parts = new Model().GetModelObjectSelector().GetAllObjects();
             while (parts.MoveNext())
