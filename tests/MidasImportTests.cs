@@ -76,11 +76,11 @@ namespace Tests
         }
 
         [Fact]
-        public void ComparerRules_MissingPartIsDeleted_ChangedReleasesApplied()
+        public void ComparerRules_MissingPartIsDeleted_ChangedReleasesAndRestraintsApplied()
         {
             ExportAndEdit(text => text
                 .Replace("\t1\t,BEAM\t,1\t,1\t,1\t,3\t,0\t; Tekla ID: 1\n", string.Empty)
-                .Replace("NO,\t000010,", "NO,\t000000,").Replace("\t\t\t\t000010,", "\t\t\t\t000000,"));
+                .Replace("\t2,\t111111,", "\t2,\t111000,").Replace("NO,\t000010,", "NO,\t000000,").Replace("\t\t\t\t000010,", "\t\t\t\t000000,"));
             List<string> details = new List<string>();
             Action<Form> closeDetails = f => { details.Add(f.GetType().Name + ": " + ListText(f)); Dialogs.Click(f, "buttonClose"); };
             using (Dialogs dialogs = MidasExportTests.Answer().On("IssueDetailsForm", closeDetails).On("MemberReleasesChangesDetailsForm", closeDetails))
@@ -104,6 +104,11 @@ namespace Tests
             Assert.True(beam.Select());
             Assert.Equal(AnalysisConnectivity.ConnectivityEnum.FIXED, beam.AnalysisPartBarAttributes.BarStartCondition.Connectivity.Connectivity[4]);
             Assert.Equal(AnalysisConnectivity.ConnectivityEnum.FIXED, beam.AnalysisPartBarAttributes.BarEndCondition.Connectivity.Connectivity[4]);
+            AnalysisModel analysisModel = new AnalysisModel { AnalysisModelName = ExampleModel.AnalysisModelName };
+            analysisModel.Select();
+            AnalysisNode node2 = (AnalysisNode)analysisModel.AnalysisNodes[1];
+            Assert.Equal(AnalysisSupport.SupportEnum.SUPPORTED_UNSPECIFIED, node2.Support.Support[2]);
+            Assert.Equal(AnalysisSupport.SupportEnum.NO_CONNECTION, node2.Support.Support[3]);
         }
 
         [Fact]
