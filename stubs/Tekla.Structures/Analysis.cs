@@ -68,12 +68,6 @@ namespace Tekla.Structures.Analysis
             return true;
         }
 
-        public virtual bool Delete()
-        {
-            AnalysisModel model = AnalysisModel.Find(AnalysisModelName);
-            return model != null && model.Objects.Remove(Stored());
-        }
-
         private AnalysisObject Stored()
         {
             AnalysisModel model = AnalysisModel.Find(AnalysisModelName);
@@ -94,7 +88,7 @@ namespace Tekla.Structures.Analysis
         public bool UseModelMerge { get; set; }
 
         public ArrayList AnalysisNodes { get { return new ArrayList(Objects.FindAll(o => o is AnalysisNode)); } }
-        public AnalysisParts AnalysisParts { get { return new AnalysisParts(Objects.FindAll(o => o is AnalysisPart)); } }
+        public AnalysisObjectEnumerator AnalysisParts { get { return new AnalysisObjectEnumerator(Objects.FindAll(o => o is AnalysisPart)); } }
 
         internal static AnalysisModel Find(string name)
         {
@@ -120,19 +114,6 @@ namespace Tekla.Structures.Analysis
             Objects = stored.Objects;
             return true;
         }
-    }
-
-    public class AnalysisParts : IEnumerable
-    {
-        private readonly List<AnalysisObject> parts;
-        private int index = -1;
-
-        internal AnalysisParts(List<AnalysisObject> parts) { this.parts = parts; }
-
-        public object Current { get { return parts[index]; } }
-        public bool MoveNext() { return ++index < parts.Count; }
-        public void Reset() { index = -1; }
-        public IEnumerator GetEnumerator() { return parts.GetEnumerator(); }
     }
 
     public class AnalysisObjectEnumerator : IEnumerator, IEnumerable

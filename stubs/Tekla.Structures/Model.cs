@@ -32,7 +32,6 @@ namespace Tekla.Structures.Model
             UI.ModelObjectSelector.Selected.Clear();
         }
 
-        public bool GetConnectionStatus() { return true; }
         public ModelInfo GetInfo() { return Info; }
         public bool CommitChanges() { return true; }
         public WorkPlaneHandler GetWorkPlaneHandler() { return workPlaneHandler; }
@@ -96,16 +95,11 @@ namespace Tekla.Structures.Model
         public virtual CoordinateSystem GetCoordinateSystem() { return new CoordinateSystem(); }
 
         public bool SetUserProperty(string name, string value) { userProperties[name] = value; return true; }
-        public bool SetUserProperty(string name, int value) { userProperties[name] = value; return true; }
-        public bool SetUserProperty(string name, double value) { userProperties[name] = value; return true; }
 
         public bool GetUserProperty(string name, ref string value) { return Read(userProperties, name, ref value); }
-        public bool GetUserProperty(string name, ref int value) { return Read(userProperties, name, ref value); }
-        public bool GetUserProperty(string name, ref double value) { return Read(userProperties, name, ref value); }
 
         /// <summary>Report properties include the user properties, as in the host.</summary>
         public bool GetReportProperty(string name, ref string value) { return Read(ReportProperties, name, ref value) || Read(userProperties, name, ref value); }
-        public bool GetReportProperty(string name, ref int value) { return Read(ReportProperties, name, ref value) || Read(userProperties, name, ref value); }
         public bool GetReportProperty(string name, ref double value) { return Read(ReportProperties, name, ref value) || Read(userProperties, name, ref value); }
 
         public Dictionary<string, object> GetAllUserProperties() { return new Dictionary<string, object>(userProperties); }
@@ -142,7 +136,6 @@ namespace Tekla.Structures.Model
     public abstract class Part : ModelObject
     {
         public string Name { get; set; } = string.Empty;
-        public string Class { get; set; } = string.Empty;
         public Profile Profile { get; set; } = new Profile();
         public Material Material { get; set; } = new Material();
         public Position Position { get; set; } = new Position();
@@ -302,20 +295,17 @@ namespace Tekla.Structures.Model.UI
             foreach (object o in objects) Selected.Add((ModelObject)o);
             return true;
         }
-
-        public ModelObjectEnumerator GetSelectedObjects() { return new ModelObjectEnumerator(new List<ModelObject>(Selected)); }
     }
 }
 
 namespace Tekla.Structures.Model.Operations
 {
-    public static class Operation
-    {
-        public static void DisplayPrompt(string message) { Console.WriteLine(message); }
-    }
+    /// <summary>Named by the plug-in's using lines only.</summary>
+    public static class Operation { }
 }
 
 namespace Tekla.Structures.Model.Graphics
 {
+    /// <summary>Named by the plug-in's using lines only.</summary>
     public class GraphicsDrawer { }
 }
