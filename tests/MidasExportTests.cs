@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Collections.Generic;
+using System.Windows.Forms;
 using Microsoft.Win32;
+using Tekla.Structures.Analysis;
 using Example;
 using TS_ANALYSIS_LINK_PLUGIN.Data;
 using Xunit;
@@ -76,6 +79,27 @@ namespace Tests
             Assert.Contains("NAME=ULS, GEN", text);
             Assert.Single(Regex.Matches(text, @"\*NODE"));
             Assert.Single(Regex.Matches(text, @"\*ENDDATA"));
+        }
+
+        [Fact]
+        public void RigidLinkToANodeOutsideTheModelIsListedInTheExportErrors()
+        {
+            string folder = NewModel();
+            AnalysisNode outside = new AnalysisNode { Label = new AnalysisLabel(99) };
+            new AnalysisNodeLink { AnalysisModelName = ExampleModel.AnalysisModelName, StartNode = outside, EndNode = outside }.Insert();
+            List<string> errors = new List<string>();
+            using (Dialogs dialogs = Answer().On("LogForm", f =>
+            {
+                foreach (object item in ((ListBox)f.Controls.Find("listBoxMessages", true)[0]).Items) errors.Add(item.ToString());
+                Dialogs.Click(f, "buttonClose");
+            }))
+            {
+                Assert.True(Run("TS_MIDAS_PLUGIN", "1"));
+                Assert.Contains("LogForm", dialogs.Seen);
+            }
+            Assert.Matches(@"^Rigid link \d+ skipped: start node not found\.$", errors[0]);
+            Assert.Matches(@"^Rigid link \d+ skipped: end node not found\.$", errors[1]);
+            Assert.Single(Regex.Matches(File.ReadAllText(ResultFile(folder)), @"RIGID"));
         }
 
         [Fact]
