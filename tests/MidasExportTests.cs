@@ -4,7 +4,10 @@ using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using Tekla.Structures;
 using Tekla.Structures.Analysis;
+using Tekla.Structures.Geometry3d;
+using Tekla.Structures.Model;
 using Example;
 using TS_ANALYSIS_LINK_PLUGIN.Data;
 using Xunit;
@@ -23,11 +26,11 @@ namespace Tests
             return folder;
         }
 
-        public static Dialogs Answer(bool gen = true, bool loads = true, bool rigidLinks = true)
+        public static Dialogs Answer(bool gen = true, bool loads = true, bool rigidLinks = true, bool offsets = false)
         {
             return new Dialogs()
                 .On("SelectionForm", f => { Dialogs.Check(f, gen ? "radioButtonGen" : "radioButtonCivil", true); Dialogs.Click(f, "buttonContinue"); })
-                .On("ChoiceForm", f => { Dialogs.Check(f, "checkBoxLoads", loads); Dialogs.Check(f, "checkBoxRigidLink", rigidLinks); Dialogs.Check(f, "checkBoxPlates", true); Dialogs.Click(f, "buttonContinue"); });
+                .On("ChoiceForm", f => { Dialogs.Check(f, "checkBoxLoads", loads); Dialogs.Check(f, "checkBoxRigidLink", rigidLinks); Dialogs.Check(f, "checkBoxPlates", true); Dialogs.Check(f, "checkBoxOffset", offsets); Dialogs.Click(f, "buttonContinue"); });
         }
 
         public static bool Run(string application, string task)
@@ -64,6 +67,22 @@ namespace Tests
             Assert.Matches(@"\*CONLOAD\s+4,\s+0,\s+0,\s+-5000,", text);
             Assert.Matches(@"\*ELASTICLINK\s+\d+,\s+5,\s+6,\s+RIGID", text);
             Assert.True(File.Exists(Path.Combine(folder, "Analysis", ExampleModel.AnalysisModelName, "TS_MIDAS_PLUGIN.log")));
+        }
+
+        [Fact]
+        public void BeamEndsStandingOffTheirNodesAreWrittenAsOffsetsWhenTicked()
+        {
+            string folder = NewModel();
+            Beam beam = new Beam { Identifier = new Identifier(3) };
+            beam.Select();
+            beam.StartPoint = new Point(150, 0, 4000);
+            beam.EndPoint = new Point(5850, 0, 4000);
+            beam.Modify();
+            using (Answer()) Assert.True(Run("TS_MIDAS_PLUGIN", "1"));
+            Assert.DoesNotContain("*OFFSET", File.ReadAllText(ResultFile(folder)));
+            using (Answer(offsets: true)) Assert.True(Run("TS_MIDAS_PLUGIN", "1"));
+            string text = File.ReadAllText(ResultFile(folder)).Replace("\t", " ");
+            Assert.Matches(@"\*OFFSET\s+3, GLOBAL, 150, 0, 0, -150, 0, 0,", text);
         }
 
         [Fact]

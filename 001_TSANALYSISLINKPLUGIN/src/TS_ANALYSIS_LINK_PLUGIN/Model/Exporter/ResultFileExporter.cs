@@ -180,6 +180,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                 }
                 if (modelHandler.ManageOffset)
                 {
+                    outPut = PrintOffset();
+                    writer.WriteLine(outPut);
                 }
                 if (modelHandler.Merge)
                 {
