@@ -51,6 +51,10 @@ namespace Example
             ModelObjectEnumerator parts = new Model().GetModelObjectSelector().GetAllObjects();
             while (parts.MoveNext())
             {
+                LoadPoint loadPoint = parts.Current as LoadPoint;
+                LoadLine loadLine = parts.Current as LoadLine;
+                if (loadPoint != null) Console.WriteLine("load point " + loadPoint.Group.GroupName + " " + loadPoint.Position + " force " + loadPoint.P);
+                if (loadLine != null) Console.WriteLine("load line " + loadLine.Group.GroupName + " " + loadLine.Position1 + " " + loadLine.Position2 + " force " + loadLine.P1 + " " + loadLine.P2);
                 Part part = parts.Current as Part;
                 if (part == null) continue;
                 string properties = string.Empty;

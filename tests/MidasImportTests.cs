@@ -24,6 +24,13 @@ namespace Tests
                 if (review != null) review(f);
                 foreach (string button in new[] { "buttonProfilesSelectAll", "buttonThicknessSelectAll", "buttonNewsSelectAll", "buttonReleasesSelectAll", "buttonRestraintsSelectAll" })
                     Dialogs.Click(f, button);
+                TabControl tabs = (TabControl)f.Controls.Find("tabControl", true)[0];
+                if (tabs.TabPages.Count > 1)
+                {
+                    tabs.SelectedIndex = 1; // the Loads tab, shown when loads are managed
+                    foreach (string button in new[] { "buttonAddMemberLoadsSelectAll", "buttonDeleteMemberLoadsSelectAll", "buttonAddNodalLoadsSelectAll", "buttonDeleteNodalLoadsSelectAll" })
+                        Dialogs.Click(f, button);
+                }
                 Dialogs.Click(f, "button1");
             });
         }
@@ -73,6 +80,18 @@ namespace Tests
             while (beams.MoveNext()) if (Status((Beam)beams.Current) == "New") inserted = (Beam)beams.Current;
             Assert.Equal("HEA300", inserted.Profile.ProfileString);
             Assert.Equal(6000, Distance.PointToPoint(inserted.StartPoint, inserted.EndPoint), 3);
+        }
+
+        [Fact]
+        public void ImportWithLoadsManagedReplacesAnEditedNodeLoad()
+        {
+            ExportAndEdit(text => text.Replace("4,\t0,\t0,\t-5000,", "4,\t0,\t0,\t-8000,"));
+            using (AcceptAll(MidasExportTests.Answer())) Assert.True(MidasExportTests.Run("TS_MIDAS_PLUGIN", "6"));
+            List<string> forces = new List<string>();
+            ModelObjectEnumerator points = new Model().GetModelObjectSelector().GetAllObjectsWithType(ModelObject.ModelObjectEnum.LOAD_POINT);
+            while (points.MoveNext())
+                if (Distance.PointToPoint(((LoadPoint)points.Current).Position, new Point(6000, 0, 4000)) < 1) forces.Add(((LoadPoint)points.Current).P.ToString());
+            Assert.Equal(new[] { "(0, 0, -8000)" }, forces);
         }
 
         [Fact]

@@ -210,6 +210,16 @@ namespace TS_ANALYSIS_LINK_PLUGIN
                     resultForm.SetInvalidModelParts(invalidModelParts);
                     resultForm.SetMissingModelParts(missingModelParts);
                     resultForm.SetUnalignedModelParts(unalignedModelParts);
+                    if (this.modelHandler.ManageLoads)
+                    {
+                        List<MemberLoad> newMemberLoads = null, deletedMemberLoads = null;
+                        List<NodalLoad> newNodalLoads = null, deletedNodalLoads = null;
+                        this.modelHandler.GetNewOrDeletedLoads(ref newMemberLoads, ref newNodalLoads, ref deletedMemberLoads, ref deletedNodalLoads);
+                        resultForm.SetMemberLoadsAdded(newMemberLoads);
+                        resultForm.SetNodalLoadsAdded(newNodalLoads);
+                        resultForm.SetMemberLoadsDeleted(deletedMemberLoads);
+                        resultForm.SetNodalLoadsDeleted(deletedNodalLoads);
+                    }
 
                   
                     resultForm.Focus();
@@ -260,6 +270,14 @@ namespace TS_ANALYSIS_LINK_PLUGIN
 
                         bool mergeLoads = this.modelHandler.ManageLoads;
                         bool atLeastOneNewElementCorrectlyInserted = this.modelHandler.InsertNewMembers(resultForm.GetNewElementsAccepted(), mergeLoads);
+                        ////Update actual model loads
+                        if (mergeLoads)
+                        {
+                            this.modelHandler.InsertNewMemberLoads(resultForm.GetNewMemberLoadsAccepted());
+                            this.modelHandler.DeleteMemberLoadsAccepted(resultForm.GetDeletedMemberLoadsAccepted());
+                            this.modelHandler.InsertNewNodeLoad(resultForm.GetNewNodalLoadsAccepted());
+                            this.modelHandler.DeleteNodalLoadsAccepted(resultForm.GetDeletedNodalLoadsAccepted());
+                        }
 
                         if (OperationLog.GetInstance().WarningsPresent)
                         {
