@@ -40,7 +40,8 @@ namespace Example
             {
                 case "TS_MIDAS_PLUGIN":
                     return new TS_MIDAS_PLUGIN.MidasPlugin(taskData);
-                case "TS_MODEST_PLUGIN": return new TS_MODEST_PLUGIN.ModestPlugin(taskData);
+                case "TS_MODEST_PLUGIN":
+                    return new TS_MODEST_PLUGIN.ModestPlugin(taskData);
                 default:
                     throw new ArgumentException("unknown plug-in " + applicationName);
             }

@@ -45,7 +45,7 @@ namespace Tests
             return folder;
         }
 
-        private static Part PartById(int id)
+        public static Part PartById(int id)
         {
             return (Part)new Model().SelectModelObject(new Identifier(id));
         }

@@ -56,11 +56,10 @@ namespace Tests
                 Assert.Equal(new[] { "ChoiceForm", "AggregatedResultForm", "MessageBoxForm" }, dialogs.Seen);
             }
 
-            Part beam = (Part)new Model().SelectModelObject(new Identifier(3));
-            Assert.Equal("IPE360", beam.Profile.ProfileString);
+            Assert.Equal("IPE360", MidasImportTests.PartById(3).Profile.ProfileString);
             Assert.Equal("Modified", Property(3, "TS-ModeSt_status"));
             Assert.Equal("", Property(1, "TS-ModeSt_status"));
-            Assert.Equal("250", ((Part)new Model().SelectModelObject(new Identifier(4))).Profile.ProfileString);
+            Assert.Equal("250", MidasImportTests.PartById(4).Profile.ProfileString);
             Part added = null;
             ModelObjectEnumerator parts = new Model().GetModelObjectSelector().GetAllObjects();
             while (parts.MoveNext())

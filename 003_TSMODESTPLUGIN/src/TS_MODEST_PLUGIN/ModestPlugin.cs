@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Tekla.Structures.Plugins;
-using Tekla.Structures.Model;
 using TS_ANALYSIS_LINK_PLUGIN;
 using TS_ANALYSIS_LINK_PLUGIN.Data;
 
@@ -12,7 +11,6 @@ namespace TS_MODEST_PLUGIN
     public class ModestPlugin : PluginBase
     {
         private TaskData taskData = new TaskData();
-        private Model model = new Model();
 
         public ModestPlugin(TaskData taskData)
         {
