@@ -27,7 +27,7 @@ namespace Example
             AddBar(1, "HEA300", n1, n3);
             AddBar(2, "HEA300", n2, n4);
             AnalysisMember beam = AddBar(3, "IPE300", n3, n4);
-            AddSlab(n3, n4, n5, n6);
+            AddArea(1, AnalysisPart.AnalysisTypeEnum.SLAB, n3, n4, n5, n6);
 
             LoadGroup liveLoads = new LoadGroup { GroupName = "LIVE", GroupType = LoadGroup.LoadGroupType.LOAD_TYPE_LIVE };
             liveLoads.Insert();
@@ -51,7 +51,7 @@ namespace Example
             new AnalysisNodeLink { AnalysisModelName = AnalysisModelName, StartNode = n5, EndNode = n6 }.Insert();
         }
 
-        private static AnalysisNode AddNode(int label, double x, double y, double z, bool fixedSupport)
+        public static AnalysisNode AddNode(int label, double x, double y, double z, bool fixedSupport)
         {
             AnalysisNode node = new AnalysisNode { AnalysisModelName = AnalysisModelName, Label = new AnalysisLabel(label), Position = new Point(x, y, z) };
             for (int i = 0; i < 6; i++)
@@ -66,9 +66,10 @@ namespace Example
                 Density = 7850, PoissonsRatio = 0.3, ThermalDilatation = 1.2e-5, ModulusOfElasticity = 2.1e11 };
         }
 
-        private static AnalysisMember AddBar(int label, string profile, AnalysisNode start, AnalysisNode end)
+        /// <summary>A beam from the first node to the last, one analysis member (labelled from label on) between each two nodes.</summary>
+        public static AnalysisMember AddBar(int label, string profile, params AnalysisNode[] nodes)
         {
-            Beam part = new Beam { StartPoint = start.Position, EndPoint = end.Position };
+            Beam part = new Beam { StartPoint = nodes[0].Position, EndPoint = nodes[nodes.Length - 1].Position };
             part.Profile.ProfileString = profile;
             part.Material.MaterialString = "S355";
             part.Insert();
@@ -83,12 +84,15 @@ namespace Example
             {
                 Type = AnalysisSubSection.AnalysisSubSectionTypeEnum.IPE, H = hea ? 290 : 300, B = hea ? 300 : 150, TW = hea ? 8.5 : 7.1, TF = hea ? 14 : 10.7
             });
-            AnalysisMember member = new AnalysisMember { AnalysisModelName = AnalysisModelName, Label = new AnalysisLabel(label), FatherObjectID = part.Identifier, Material = Steel() };
-            member.Insert();
             AnalysisBar bar = new AnalysisBar { ProfileStart = section, AnalysisType = AnalysisPart.AnalysisTypeEnum.FRAME };
-            bar.Positions.Add(new AnalysisPosition(start));
-            bar.Positions.Add(new AnalysisPosition(end));
-            bar.Members.Add(member);
+            for (int i = 0; i < nodes.Length; i++)
+            {
+                bar.Positions.Add(new AnalysisPosition(nodes[i]));
+                if (i == 0) continue;
+                AnalysisMember member = new AnalysisMember { AnalysisModelName = AnalysisModelName, Label = new AnalysisLabel(label + i - 1), FatherObjectID = part.Identifier, Material = Steel() };
+                member.Insert();
+                bar.Members.Add(member);
+            }
             AnalysisPart analysisPart = new AnalysisPart { AnalysisModelName = AnalysisModelName, PartID = part.Identifier, Profile = section, Material = Steel() };
             analysisPart.AnalysisBars.Add(bar);
             if (!hea)
@@ -98,10 +102,10 @@ namespace Example
                 analysisPart.AnalysisPartBarAttributes.BarEndCondition.Connectivity.Connectivity[4] = AnalysisConnectivity.ConnectivityEnum.FREE;
             }
             analysisPart.Insert();
-            return member;
+            return (AnalysisMember)bar.Members[0];
         }
 
-        private static void AddSlab(params AnalysisNode[] corners)
+        public static void AddArea(int label, AnalysisPart.AnalysisTypeEnum type, params AnalysisNode[] corners)
         {
             ContourPlate slab = new ContourPlate();
             foreach (AnalysisNode corner in corners) slab.AddContourPoint(new ContourPoint(corner.Position, new Chamfer()));
@@ -109,7 +113,7 @@ namespace Example
             slab.Material.MaterialString = "C30/37";
             slab.Insert();
 
-            AnalysisArea area = new AnalysisArea { Label = new AnalysisLabel(1), FatherObjectID = slab.Identifier, AnalysisType = AnalysisPart.AnalysisTypeEnum.SLAB, Thickness = 200 };
+            AnalysisArea area = new AnalysisArea { Label = new AnalysisLabel(label), FatherObjectID = slab.Identifier, AnalysisType = type, Thickness = 200 };
             foreach (AnalysisNode corner in corners) area.Area.Positions.Add(new AnalysisPosition(corner));
             AnalysisPart analysisPart = new AnalysisPart
             {

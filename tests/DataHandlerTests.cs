@@ -23,9 +23,14 @@ namespace Tests
                 {
                     DataHandler.AnalysisModel = new AnalysisModel { AnalysisModelName = ExampleModel.AnalysisModelName };
                     DataHandler.OpenApplication();
-                    DataHandler.Export(new ModelHandler("TS_MIDAS_PLUGIN", ExampleModel.AnalysisModelName));
+                    // a second export in the same session, of a model filled anew
+                    for (int export = 0; export < 2; export++)
+                    {
+                        if (export > 0) MidasExportTests.NewModel();
+                        DataHandler.Export(new ModelHandler("TS_MIDAS_PLUGIN", ExampleModel.AnalysisModelName));
+                    }
                     DataHandler.CloseApplication();
-                    Assert.Contains("export", dialogs.Messages);
+                    Assert.Equal(new[] { "export", "export" }, dialogs.Messages);
                 }
                 string text = File.ReadAllText(file);
                 for (int label = 1; label <= 6; label++) Assert.Matches(@"(?m)^node id:\d+ " + label + " ", text);

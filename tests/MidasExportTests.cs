@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -45,6 +47,14 @@ namespace Tests
             return Path.Combine(folder, "Analysis", ExampleModel.AnalysisModelName, ExampleModel.AnalysisModelName + extension);
         }
 
+        public static AnalysisNode NodeByLabel(int label)
+        {
+            AnalysisModel analysisModel = new AnalysisModel { AnalysisModelName = ExampleModel.AnalysisModelName };
+            analysisModel.Select();
+            foreach (AnalysisNode node in analysisModel.AnalysisNodes) if (node.Label.Number == label) return node;
+            return null;
+        }
+
         [Fact]
         public void ExportWritesTheModelToMgt()
         {
@@ -78,11 +88,72 @@ namespace Tests
             beam.StartPoint = new Point(150, 0, 4000);
             beam.EndPoint = new Point(5850, 0, 4000);
             beam.Modify();
+            // a beam split into members 7 and 8 by a node in its middle, its ends 150 mm inwards
+            AnalysisMember member = ExampleModel.AddBar(7, "IPE300", ExampleModel.AddNode(7, 0, 5000, 0, false), ExampleModel.AddNode(8, 3000, 5000, 0, false), ExampleModel.AddNode(9, 6000, 5000, 0, false));
+            Beam split = (Beam)MidasImportTests.PartById(member.FatherObjectID.ID);
+            split.StartPoint = new Point(150, 5000, 0);
+            split.EndPoint = new Point(5850, 5000, 0);
+            split.Modify();
             using (Answer()) Assert.True(Run("TS_MIDAS_PLUGIN", "1"));
             Assert.DoesNotContain("*OFFSET", File.ReadAllText(ResultFile(folder)));
             using (Answer(offsets: true)) Assert.True(Run("TS_MIDAS_PLUGIN", "1"));
             string text = File.ReadAllText(ResultFile(folder)).Replace("\t", " ");
             Assert.Matches(@"\*OFFSET\s+3, GLOBAL, 150, 0, 0, -150, 0, 0,", text);
+            Assert.Matches(@"\n8, GLOBAL, [^\n]*, -150, 0, 0,", text);
+        }
+
+        [Fact]
+        public void FractionalValuesAreWrittenWithADecimalPointOnACommaCulture()
+        {
+            string folder = NewModel();
+            AnalysisModel analysisModel = new AnalysisModel { AnalysisModelName = ExampleModel.AnalysisModelName };
+            analysisModel.Select();
+            foreach (AnalysisPart part in analysisModel.AnalysisParts)
+            {
+                foreach (AnalysisArea area in part.AnalysisAreas) area.Thickness = 200.5;
+                if (part.PartID.ID == 3) part.UpDirection = new Vector(0, Math.Sin(30.5 * Math.PI / 180), Math.Cos(30.5 * Math.PI / 180));
+            }
+            foreach (AnalysisDecomposedMemberLoad load in new AnalysisObjectSelector().GetAllObjectsWithType(AnalysisObject.AnalysisObjectEnum.DECOMPOSED_MEMBERLOAD, ExampleModel.AnalysisModelName))
+            {
+                load.StartValue = -10.5;
+                load.EndValue = -10.5;
+            }
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
+            try
+            {
+                using (Answer()) Assert.True(Run("TS_MIDAS_PLUGIN", "1"));
+                using (Answer()) Assert.True(Run("TS_MODEST_PLUGIN", "1"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            string midas = File.ReadAllText(ResultFile(folder));
+            Assert.Contains("YES,\t200.5,\t0,", midas);
+            Assert.Matches(@"\*BEAMLOAD\s+3,[^\n]*,-?0(\.0+)?,\t-0.0105,\t1,\t-0.0105,", midas);
+            string modest = File.ReadAllText(ResultFile(folder, ".tsm"));
+            Assert.Contains("\t1,2,200.5\n", modest.Replace("\r\n", "\n"));
+            Assert.Matches(@"\t3\t,BEAM\t,1\t,2\t,3\t,4\t,\d+\.5\d*\t; \[3\]", modest);
+        }
+
+        [Fact]
+        public void WallsAndComplexPlatesGetElementIdsOfTheirOwn()
+        {
+            string folder = NewModel();
+            // a triangular wall under the beam, a member labelled 9999 and a five-sided slab above the frame
+            ExampleModel.AddArea(2, AnalysisPart.AnalysisTypeEnum.WALL, NodeByLabel(1), NodeByLabel(2), NodeByLabel(4));
+            ExampleModel.AddBar(9999, "IPE300", ExampleModel.AddNode(10, 0, 0, 8000, false), ExampleModel.AddNode(11, 6000, 0, 8000, false));
+            ExampleModel.AddArea(3, AnalysisPart.AnalysisTypeEnum.SLAB, NodeByLabel(10), NodeByLabel(11), ExampleModel.AddNode(12, 6000, 5000, 8000, false),
+                ExampleModel.AddNode(13, 3000, 7000, 8000, false), ExampleModel.AddNode(14, 0, 5000, 8000, false));
+            using (Answer()) Assert.True(Run("TS_MIDAS_PLUGIN", "1"));
+            string text = File.ReadAllText(ResultFile(folder)).Replace("\t", " ");
+            Assert.Matches(@"10002, +WALL, +2, +1, +1, +2, +4, +0, +2, +1", text);
+            string elements = Regex.Match(text, @"\*ELEMENT\n([^*]*)").Groups[1].Value;
+            List<string> ids = new List<string>();
+            foreach (Match id in Regex.Matches(elements, @"(?m)^ *(\d+)")) ids.Add(id.Groups[1].Value);
+            Assert.Equal(11, ids.Count); // 4 members, 2 plates, the five-sided slab's 5 contour beams
+            Assert.Equal(ids.Count, new HashSet<string>(ids).Count);
         }
 
         [Fact]
@@ -122,23 +193,29 @@ namespace Tests
         }
 
         [Fact]
-        public void MissingMaterialMappingFileStopsTheRun()
+        public void MissingMappingFileStopsTheRun()
         {
             string folder = NewModel();
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Tekla\Structures\Plugins\AnalysisDotNet\TS_MIDAS_PLUGIN", true))
             using (Dialogs dialogs = Answer())
             {
-                object mapping = key.GetValue("MaterialMappingFile");
-                key.SetValue("MaterialMappingFile", "001_TSANALYSISLINKPLUGIN/settings/NoSuchFile.txt");
-                try
+                foreach (string[] missing in new[] {
+                    new[] { "MaterialMappingFile", "001_TSANALYSISLINKPLUGIN/settings/NoSuchFile.txt" },
+                    new[] { "MaterialMappingFile", "001_TSANALYSISLINKPLUGIN/NoSuchFolder/MaterialMapping.txt" },
+                    new[] { "ProfileMappingFile", "001_TSANALYSISLINKPLUGIN/NoSuchFolder/ProfileMapping.txt" } })
                 {
-                    Assert.False(Run("TS_MIDAS_PLUGIN", "1"));
+                    object mapping = key.GetValue(missing[0]);
+                    key.SetValue(missing[0], missing[1]);
+                    try
+                    {
+                        Assert.False(Run("TS_MIDAS_PLUGIN", "1"));
+                    }
+                    finally
+                    {
+                        key.SetValue(missing[0], mapping);
+                    }
                 }
-                finally
-                {
-                    key.SetValue("MaterialMappingFile", mapping);
-                }
-                Assert.Equal(new[] { "Material mapping file not found. Aborting" }, dialogs.Messages);
+                Assert.Equal(new[] { "Material mapping file not found. Aborting", "Material mapping file not found. Aborting", "Section mapping file not found. Aborting" }, dialogs.Messages);
             }
             Assert.False(File.Exists(ResultFile(folder)));
         }

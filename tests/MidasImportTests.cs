@@ -131,7 +131,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ImportWithoutResultFileShowsTheNoResultsMessage()
+        public void ImportWithoutAReadableResultFileShowsTheNoResultsMessage()
         {
             string folder = MidasExportTests.NewModel();
             using (Dialogs dialogs = MidasExportTests.Answer())
@@ -141,6 +141,21 @@ namespace Tests
                 Assert.Equal(ExpectedText("albl_MsgNoResultsMessage"), dialogs.Messages[0]);
             }
             Assert.Equal(string.Empty, Status(PartById(3)));
+
+            // a file whose reading breaks off at a malformed node number, in MIDAS's format and in ModeSt's
+            foreach (string application in new[] { "TS_MIDAS_PLUGIN", "TS_MODEST_PLUGIN" })
+            {
+                string extension = application == "TS_MIDAS_PLUGIN" ? ".mgt" : ".tsm";
+                using (MidasExportTests.Answer()) Assert.True(MidasExportTests.Run(application, "1"));
+                string file = MidasExportTests.ResultFile(folder, extension);
+                File.WriteAllText(file, File.ReadAllText(file).Replace("\t5, 6000 ,", "\t5x, 6000 ,"));
+                using (Dialogs dialogs = MidasExportTests.Answer().On("AggregatedResultForm", f => f.Close()))
+                {
+                    Assert.True(MidasExportTests.Run(application, "6"));
+                    Assert.DoesNotContain("AggregatedResultForm", dialogs.Seen);
+                    Assert.Equal(ExpectedText("albl_MsgNoResultsMessage"), dialogs.Messages[0]);
+                }
+            }
         }
 
         private static string ListText(Form form)

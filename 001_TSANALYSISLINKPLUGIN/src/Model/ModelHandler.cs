@@ -1720,7 +1720,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 					if (positionsCount > 2) {
 						newMember.EndOffset = new Vector(0, 0, 0);
 					}
-				} else if (memberCount == positionsCount - 1) {
+				} else if (memberCount == positionsCount - 2) {
 					newMember.StartOffset = lastStartOffset;
 				} else {
 					newMember.StartOffset = lastStartOffset;
@@ -2000,7 +2000,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 
 			memberLoad.LoadType = (int)analysisMemberLoad.AnalysisLoadType;
 			memberLoad.StartDistance = Math.Round(analysisMemberLoad.StartDistance);
-			memberLoad.StartValue = Math.Round(analysisMemberLoad.StartValue);
+			memberLoad.StartValue = Math.Round(analysisMemberLoad.StartValue, 2);
 
 			return memberLoad;
 		}

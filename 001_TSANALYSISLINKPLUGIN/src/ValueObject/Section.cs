@@ -305,8 +305,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
             newSection.offsetPlane = this.offsetPlane;
             newSection.offsetDepth = this.offsetDepth;
             newSection.offsetRotation = this.offsetRotation; 
-            newSection.horizontalOffsetIsFromCentroid = this.horizontalOffsetIsFromCentroid;
-            newSection.verticalOffsetIsFromCentroid = this.verticalOffsetIsFromCentroid;
+            newSection.HorizontalOffsetIsFromCentroid = this.HorizontalOffsetIsFromCentroid;
+            newSection.VerticalOffsetIsFromCentroid = this.VerticalOffsetIsFromCentroid;
             newSection.referenceAxisForMember = this.referenceAxisForMember;
             newSection.UseWarpingEffect = this.UseWarpingEffect; 
             newSection.type = this.type;

@@ -684,10 +684,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model
             if (rawParams.Length >= 4)
             {
 
-                double.TryParse(rawParams[1], out h);
-                double.TryParse(rawParams[2], out double b);
-                double.TryParse(rawParams[0], out tw);
-                double.TryParse(rawParams[3], out tf);
+                double.TryParse(rawParams[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out h);
+                double.TryParse(rawParams[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double b);
+                double.TryParse(rawParams[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out tw);
+                double.TryParse(rawParams[3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out tf);
 
                 b1 = (b - tw) / 2;
                 b2 = (b - tw) / 2;

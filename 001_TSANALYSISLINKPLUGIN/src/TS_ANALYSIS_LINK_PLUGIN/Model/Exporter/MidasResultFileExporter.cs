@@ -40,7 +40,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                 stringToAdd += thicknessId.ToString();
                 stringToAdd += ",\tYES";
                 stringToAdd += ",\t";
-                stringToAdd += (thicknessValue * lengthMultiplier).ToString();
+                stringToAdd += Util.Utils.Format(thicknessValue * lengthMultiplier);
                 stringToAdd += ",\t0";
 
                 if (item.Value.Offset)

@@ -115,7 +115,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                 stringToAdd += ',';
                 stringToAdd += thicknessMaterialId.ToString();
                 stringToAdd += ',';
-                stringToAdd += (thicknessValue * lengthMultiplier).ToString();
+                stringToAdd += Utils.Format(thicknessValue * lengthMultiplier);
                 stringToAdd += Environment.NewLine;
 
                 thickness += stringToAdd;
@@ -176,7 +176,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                         stringToAdd += "\t,";
                         stringToAdd += (reversed ? element.StartNode.ID : element.EndNode.ID).ToString();
                         stringToAdd += "\t,";
-                        stringToAdd += betaAngle.ToString();
+                        stringToAdd += betaAngle.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                         // Add ID to import
                         stringToAdd += "\t; [";

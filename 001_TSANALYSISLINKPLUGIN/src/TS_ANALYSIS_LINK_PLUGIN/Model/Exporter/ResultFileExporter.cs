@@ -465,6 +465,11 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                 if (dummyMemberIndex == -1)
                 {
                     dummyMemberIndex = (memberToExport.Keys.Count == 0 ? 1 : memberToExport.Keys.Max()) + 1;
+                    IEnumerator<Element> elementEnumerator = modelHandler.ActualModel.GetElementsEnumerator();
+                    while (elementEnumerator.MoveNext())
+                    {
+                        dummyMemberIndex = Math.Max(dummyMemberIndex, elementEnumerator.Current.ID + 1);
+                    }
                 }
                 SetComplexPlateOrOpening(plate.Nodes);
                 foreach (List<Node> opening in plate.Openings)
@@ -559,7 +564,11 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                 }
             }
             wallSequence.Clear();
-            if (firstIndex == 1 && secondIndex == 2)
+            if (nodeSequence.Count < 4)
+            {
+                wallSequence.AddRange(nodeSequence);
+            }
+            else if (firstIndex == 1 && secondIndex == 2)
             {
                 wallSequence.Add(nodeSequence[1]);
                 wallSequence.Add(nodeSequence[2]);
@@ -1423,8 +1432,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                     if (materialId == 999999)
                     {
                         double ym = (2.06000e8) * lengthMultiplier;
-                        double pr = 2.00000e-1 * lengthMultiplier;
-                        double tc = 1e-5 * lengthMultiplier;
+                        double pr = 2.00000e-1;
+                        double tc = 1e-5;
                         double md = (   76.98) * lengthMultiplier;
                         materialString += "999,\tUSER,\trlink,\t0,\t0,\t,\tC,\tNO,\t0.05,\t2,\t";
                         materialString += Utils.Format(ym);
@@ -1497,8 +1506,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                         else
                         {
                             double ym = (material.YoungModulus) * lengthMultiplier;
-                            double pr = material.PoissonRatio * lengthMultiplier;
-                            double tc = material.ThermaCoefficient * lengthMultiplier;
+                            double pr = material.PoissonRatio;
+                            double tc = material.ThermaCoefficient;
 
                             string ms = material.Name;
                             if (ms.Length > 16)

@@ -180,10 +180,11 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.MaterialManagement
             }
             catch (Exception e)
             {
-                if (e is FileNotFoundException)
+                if (e is FileNotFoundException || e is DirectoryNotFoundException)
                 {
                     throw new SystemException("ex.MATERIAL_FILE_NOT_FOUND", e);
                 }
+                throw new SystemException("ex.GENERIC", e);
             }
             finally
             {

@@ -227,6 +227,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
             catch (System.Exception ex)
             {
                 System.Console.WriteLine(ex.Message);
+                hasTOMdetails = false;
             }
             finally
             {
@@ -241,6 +242,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
         protected override void ClearMaps()
         {
             bidimensionalSection.Clear();
+            bidimensionalHash.Clear();
             base.ClearMaps();
         }
 

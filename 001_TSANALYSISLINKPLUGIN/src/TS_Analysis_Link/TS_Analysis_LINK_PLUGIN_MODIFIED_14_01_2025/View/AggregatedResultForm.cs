@@ -339,7 +339,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.View {
 
 		public Dictionary<int,MemberReleasesChange> GetMemberReleasesChangesAccepted() {
 			var releasesToChange = new Dictionary<int, MemberReleasesChange>();
-			if (manageLoads) {
+			if (manageReleases) {
 				foreach (ListViewItem item in listViewReleasesChanges.Items) {
 					if (item.Checked) {
 						MemberReleasesChange selectedMemberRelease = (MemberReleasesChange)item.Tag;
@@ -352,7 +352,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.View {
 
 		public Dictionary<int, NodeRestraintChange> GetNodeRestraintsChangesAccepted() {
 			var restraintsToChange = new Dictionary<int, NodeRestraintChange>();
-			if (manageLoads) {
+			if (manageRestraints) {
 				foreach (ListViewItem item in listViewRestraintsChanges.Items) {
 					if (item.Checked) {
 						NodeRestraintChange selectedNodeRestraint = (NodeRestraintChange)item.Tag;

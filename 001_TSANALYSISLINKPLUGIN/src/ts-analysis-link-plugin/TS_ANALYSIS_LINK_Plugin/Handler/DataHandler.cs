@@ -151,6 +151,16 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Handler
 
         private static void CollectData()
         {
+            nodes.Clear();
+            parts.Clear();
+            bars.Clear();
+            nodeLoads.Clear();
+            barLoads.Clear();
+            areaLoads.Clear();
+            selfWeightLoads.Clear();
+            temperatureLoads.Clear();
+            memberLoads.Clear();
+            loadCombinations.Clear();
             GetNodes();
             GetParts();
             GetBarsAndAreas();
@@ -499,7 +509,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Handler
                     }
                     foreach (AnalysisMember member in bar.Members)
                     {
-                        members.Add(member.ID, member);
+                        members[member.ID] = member;
                         sw.WriteLine("member id:" + member.Label.Number.ToString() + 
                             " start " + member.Start.Profile.ID +
                             " end " + member.End.Profile.ID +

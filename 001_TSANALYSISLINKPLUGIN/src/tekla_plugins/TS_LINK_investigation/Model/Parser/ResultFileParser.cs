@@ -314,6 +314,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
             catch (Exception e)
             {
                 System.Console.WriteLine(e.Message);
+                success = false;
             }
             finally
             {
@@ -1873,12 +1874,14 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
             materialsHash.Clear();
             elementsHash.Clear();
             memberReleasesHash.Clear();
+            nodeRestraintsHash.Clear();
             thicknessHash.Clear();
             loadGroupHash.Clear();
             loadGroupByName.Clear();
             memberLoadHash.Clear();
             nodeLoadHash.Clear();
             offsetsHash.Clear();
+            sectionAlreadyAdapted.Clear();
         }
 
         protected List<int> GetListForInterval(string interval)
