@@ -1066,20 +1066,20 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
             string UM = "*UNIT\n";
             UM += "\t";
 
-            int forceUM = 0, lenghtUM = 0;
+            int forceUM = 0, lengthUM = 0;
             string tempUM = string.Empty;
             if (modelHandler.ExternalModel != null)
             {
                 if (modelHandler.ExternalModel.GetForceUM() != 0 && modelHandler.ExternalModel.GetLengthUM() != 0)
                 {
                     forceUM = modelHandler.ExternalModel.GetForceUM();
-                    lenghtUM = modelHandler.ExternalModel.GetLengthUM();
+                    lengthUM = modelHandler.ExternalModel.GetLengthUM();
                     tempUM = modelHandler.ExternalModel.GetTempUM();
                 }
             }
 
             int forceUMModel = modelHandler.ActualModel.GetForceUM();
-            int lenghtUMModel = modelHandler.ActualModel.GetLengthUM();
+            int lengthUMModel = modelHandler.ActualModel.GetLengthUM();
 
             if (modelHandler.Merge && forceUM != 0)
             {
@@ -1142,9 +1142,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                 }
             }
             UM += ",\t";
-            if (modelHandler.Merge && lenghtUM != 0)
+            if (modelHandler.Merge && lengthUM != 0)
             {
-                switch (lenghtUM)
+                switch (lengthUM)
                 {
                     case 1:
                         UM += "IN";
@@ -1171,7 +1171,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
             }
             else
             {
-                switch (lenghtUMModel)
+                switch (lengthUMModel)
                 {
                     case 1:
                         UM += "IN";
@@ -1254,13 +1254,13 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                             !elementDiscarded.Contains(memberToUse.ID))
                         {
                             string memberString = string.Empty;
-                            bool adjustedBeta = false;
+                            bool reversed = false;
                             double betaAngle = memberToUse.BetaAngle;
 
                             int originalSectionId = memberToUse.StartSection.ID;
                             if (originalSectionId < 100000)
                             {
-                                betaAngle = ProfileController.AdjustBetaAngleByProfile(modelHandler.AnalysisApplicationName, betaAngle, memberToUse, ref adjustedBeta);
+                                betaAngle = ProfileController.AdjustBetaAngleByProfile(modelHandler.AnalysisApplicationName, betaAngle, memberToUse, ref reversed);
                             }
                             betaAngle = ProfileController.NormalizeRotationAngle(betaAngle);
 
@@ -1281,9 +1281,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                             memberString += memberToUse.StartSection.ID.ToString();
 
                             memberString += "\t,";
-                            memberString += (adjustedBeta ? memberToUse.EndNode.ID : memberToUse.StartNode.ID).ToString();
+                            memberString += (reversed ? memberToUse.EndNode.ID : memberToUse.StartNode.ID).ToString();
                             memberString += "\t,";
-                            memberString += (adjustedBeta ? memberToUse.StartNode.ID : memberToUse.EndNode.ID).ToString();
+                            memberString += (reversed ? memberToUse.StartNode.ID : memberToUse.EndNode.ID).ToString();
                             memberString += "\t,";
                             memberString += betaAngle.ToString(System.Globalization.CultureInfo.InvariantCulture);
                             memberString += "\t; Tekla ID: ";
@@ -1415,7 +1415,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
             string concreteCode = EnvironmentManager.ConcreteCode;
 
             int forceUM = modelHandler.ActualModel.GetForceUM();
-            int lenghtUM = modelHandler.ActualModel.GetLengthUM();
+            int lengthUM = modelHandler.ActualModel.GetLengthUM();
             List<string> kwdMaterial = new List<string>();
 
             foreach (KeyValuePair<int, Material> materialEntry in materialToExport)
@@ -1643,9 +1643,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
             }
             if (dummySectionForComplexPlate.Count > 0)
             {
-                foreach (KeyValuePair<int, Section> fakeMaterialForComplexPlateEntry in dummySectionForComplexPlate)
+                foreach (KeyValuePair<int, Section> fakeSectionForComplexPlateEntry in dummySectionForComplexPlate)
                 {
-                    sectionRecognized.Add(fakeMaterialForComplexPlateEntry.Key, "\t" + BuildDummySectionStringForComplexPlate(fakeMaterialForComplexPlateEntry.Value));
+                    sectionRecognized.Add(fakeSectionForComplexPlateEntry.Key, "\t" + BuildDummySectionStringForComplexPlate(fakeSectionForComplexPlateEntry.Value));
                 }
             }
             foreach (KeyValuePair<int, Section> twinSectionEntry in dummyTwinSections)
@@ -1964,10 +1964,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                         Member member = memberToExport[memberLoad.BeamId];
                         Node node1 = member.StartNode;
                         Node node2 = member.EndNode;
-                        double memberLenght = Math.Sqrt((node2.X - node1.X) * (node2.X - node1.X) +
+                        double memberLength = Math.Sqrt((node2.X - node1.X) * (node2.X - node1.X) +
                                 (node2.Y - node1.Y) * (node2.Y - node1.Y) +
                                 (node2.Z - node1.Z) * (node2.Z - node1.Z));
-                        double startRatio = memberLoad.StartDistance / memberLenght;
+                        double startRatio = memberLoad.StartDistance / memberLength;
                         memberLoadStr += "\t";
                         memberLoadStr += memberLoad.BeamId.ToString();
                         memberLoadStr += ",\tBEAM,\tCONLOAD,\t";
@@ -2033,15 +2033,15 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                         Member member = memberToExport[memberLoad.BeamId];
                         Node node1 = member.StartNode;
                         Node node2 = member.EndNode;
-                        double memberLenght = Math.Sqrt((node2.X - node1.X) * (node2.X - node1.X) + 
+                        double memberLength = Math.Sqrt((node2.X - node1.X) * (node2.X - node1.X) + 
                                 (node2.Y - node1.Y) * (node2.Y - node1.Y) + 
                                 (node2.Z - node1.Z) * (node2.Z - node1.Z));
-                        double startRatio = memberLoad.StartDistance / memberLenght;
-                        double endRatio = memberLoad.EndDistance / memberLenght;
+                        double startRatio = memberLoad.StartDistance / memberLength;
+                        double endRatio = memberLoad.EndDistance / memberLength;
                         if (member.StartSection.Type == ProfileType.C)
                         {
-                            startRatio = 1.0 - memberLoad.EndDistance / memberLenght;
-                            endRatio = 1.0 - memberLoad.StartDistance / memberLenght;
+                            startRatio = 1.0 - memberLoad.EndDistance / memberLength;
+                            endRatio = 1.0 - memberLoad.StartDistance / memberLength;
                         }
                         memberLoadStr += "\t";
                         memberLoadStr += memberLoad.BeamId.ToString();
@@ -2139,7 +2139,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
         protected void PruneResultFile(string fileName)
         {
             string line;    //current line
-            string line2;   //current line
+            string originalLine;   //current line
             StreamReader sr = new StreamReader(fileName);                       //master result file
             StreamWriter sw = new StreamWriter(fileName + "_bkp");     // temporary result file
             List<string> lst = new List<string>();
@@ -2153,7 +2153,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
             {
                 while ((line = sr.ReadLine()) != null)
                 {
-                    line2 = line;
+                    originalLine = line;
                     if (line.IndexOf(";") != -1)
                     {
                         line = line.Substring(0, line.IndexOf(";"));
@@ -2285,7 +2285,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                         }
                         if (writeToFile)
                         {
-                            sw.WriteLine(line2);
+                            sw.WriteLine(originalLine);
 
                         }
                     }
