@@ -603,7 +603,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
         {
             Vector startNode = new Vector(member.StartNode.X, member.StartNode.Y, member.StartNode.Z);
             Vector endNode = new Vector(member.EndNode.X, member.EndNode.Y, member.EndNode.Z);         
-            int sectionTypeInt = (int)member.StartSection.Type;
+            ProfileType sectionType = member.StartSection.Type;
             int originalSectionId = member.StartSection.ID;
             bool newSectionAssigned = false;
 
@@ -616,9 +616,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                      member.EndNode.ID == lastMember.StartNode.ID))
                 {
                     Section origSection = lastMember.StartSection;
-                    int origSectionTypeInt = (int) lastMember.StartSection.Type;
-                    if ((origSectionTypeInt == 13 || origSectionTypeInt == 14) &&
-                        (sectionTypeInt == 13 || sectionTypeInt == 14))
+                    ProfileType origSectionType = lastMember.StartSection.Type;
+                    if ((origSectionType == ProfileType.TWIN_L1 || origSectionType == ProfileType.TWIN_L2) &&
+                        (sectionType == ProfileType.TWIN_L1 || sectionType == ProfileType.TWIN_L2))
                     {
                         fourLSections.Add(dummySectionIndex, section);
                         int actualSectionId = dummySectionIndex++;
