@@ -1085,28 +1085,28 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
             {
                 switch (forceUM)
                 {
-                    case 1:
+                    case ForceUM.FORCE_UNIT_LBF:
                         UM += "KIPS";
                         break;
-                    case 2:
+                    case ForceUM.FORCE_UNIT_KIP:
                         UM += "KIPS";
                         break;
-                    case 3:
+                    case ForceUM.FORCE_UNIT_KG:
                         UM += "KGF";
                         break;
-                    case 4:
+                    case ForceUM.FORCE_UNIT_METRICTON:
                         UM += "TONF";
                         break;
-                    case 5:
+                    case ForceUM.FORCE_UNIT_N:
                         UM += "N";
                         break;
-                    case 6:
+                    case ForceUM.FORCE_UNIT_DN:
                         UM += "N";
                         break;
-                    case 7:
+                    case ForceUM.FORCE_UNIT_KN:
                         UM += "KN";
                         break;
-                    case 8:
+                    case ForceUM.FORCE_UNIT_MN:
                         UM += "KN";
                         break;
                 }
@@ -1115,28 +1115,28 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
             {
                 switch (forceUMModel)
                 {
-                    case 1:
+                    case ForceUM.FORCE_UNIT_LBF:
                         UM += "KIPS";
                         break;
-                    case 2:
+                    case ForceUM.FORCE_UNIT_KIP:
                         UM += "KIPS";
                         break;
-                    case 3:
+                    case ForceUM.FORCE_UNIT_KG:
                         UM += "KGF";
                         break;
-                    case 4:
+                    case ForceUM.FORCE_UNIT_METRICTON:
                         UM += "TONF";
                         break;
-                    case 5:
+                    case ForceUM.FORCE_UNIT_N:
                         UM += "N";
                         break;
-                    case 6:
+                    case ForceUM.FORCE_UNIT_DN:
                         UM += "N";
                         break;
-                    case 7:
+                    case ForceUM.FORCE_UNIT_KN:
                         UM += "KN";
                         break;
-                    case 8:
+                    case ForceUM.FORCE_UNIT_MN:
                         UM += "KN";
                         break;
                 }
@@ -1146,25 +1146,25 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
             {
                 switch (lengthUM)
                 {
-                    case 1:
+                    case LengthUM.LENGTH_UNIT_INCH:
                         UM += "IN";
                         break;
-                    case 2:
+                    case LengthUM.LENGTH_UNIT_FT:
                         UM += "FT";
                         break;
-                    case 3:
+                    case LengthUM.LENGTH_UNIT_MM:
                         UM += "MM";
                         break;
-                    case 4:
+                    case LengthUM.LENGTH_UNIT_CM:
                         UM += "CM";
                         break;
-                    case 5:
+                    case LengthUM.LENGTH_UNIT_DM:
                         UM += "CM";
                         break;
-                    case 6:
+                    case LengthUM.LENGTH_UNIT_M:
                         UM += "M";
                         break;
-                    case 7:
+                    case LengthUM.LENGTH_UNIT_KM:
                         UM += "M";
                         break;
                 }
@@ -1173,25 +1173,25 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
             {
                 switch (lengthUMModel)
                 {
-                    case 1:
+                    case LengthUM.LENGTH_UNIT_INCH:
                         UM += "IN";
                         break;
-                    case 2:
+                    case LengthUM.LENGTH_UNIT_FT:
                         UM += "FT";
                         break;
-                    case 3:
+                    case LengthUM.LENGTH_UNIT_MM:
                         UM += "MM";
                         break;
-                    case 4:
+                    case LengthUM.LENGTH_UNIT_CM:
                         UM += "CM";
                         break;
-                    case 5:
+                    case LengthUM.LENGTH_UNIT_DM:
                         UM += "CM";
                         break;
-                    case 6:
+                    case LengthUM.LENGTH_UNIT_M:
                         UM += "M";
                         break;
-                    case 7:
+                    case LengthUM.LENGTH_UNIT_KM:
                         UM += "M";
                         break;
                 }
