@@ -621,8 +621,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                         (sectionType == ProfileType.TWIN_L1 || sectionType == ProfileType.TWIN_L2))
                     {
                         fourLSections.Add(dummySectionIndex, section);
-                        int actualSectionId = dummySectionIndex++;
-                        originalSectionId = actualSectionId;
+                        originalSectionId = dummySectionIndex++;
 
                         elementsReplaced.Add(member.ID);
                         newSectionAssigned = true;
@@ -631,8 +630,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                     {
                         dummyTwinSections.Add(dummySectionIndex, section);
 
-                        int actualSectionId = dummySectionIndex++;
-                        originalSectionId = actualSectionId;
+                        originalSectionId = dummySectionIndex++;
 
                         elementsReplaced.Add(member.ID);
                         newSectionAssigned = true;
@@ -1297,8 +1295,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
             {
                 foreach (KeyValuePair<int, string> plateEntry in plateToExport)
                 {
-                    string plateString = plateEntry.Value;
-                    kwdElementData.Add(plateString);
+                    kwdElementData.Add(plateEntry.Value);
                 }
             }
             if (fakeMemberForComplexPlateToExport.Count > 0)
@@ -1896,8 +1893,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                     int loadGroupId = loadGroupEntry.Key;
                     LoadGroup loadGroup = loadGroupEntry.Value;
 
-                    string comparerStr = "*USE-STLD , " + loadGroup.Name + "\n";
-                    result += comparerStr;
+                    result += "*USE-STLD , " + loadGroup.Name + "\n";
 
                     String lcName = loadGroup.Name.ToLower();
                     if (lcName.Contains("selfweight"))
@@ -2006,8 +2002,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                         memberLoadStr += ",\tNO,\tNO,\taDir[1],\t,\t,\t,";
                         memberLoadStr += Utils.Format(startRatio);
                         memberLoadStr += ",\t";
-                        double actualValue = memberLoad.StartValue;
-                        memberLoadStr += Utils.Format((actualValue * forceMultiplier));
+                        memberLoadStr += Utils.Format((memberLoad.StartValue * forceMultiplier));
                         memberLoadStr += ",\t";
                         memberLoadStr += "0,\t0,\t0,\t0,\t0,\t0,";
                         memberLoadStr += "\n";
@@ -2812,8 +2807,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
             Tekla.Structures.Model.Position.DepthEnum depthPosition, 
             Tekla.Structures.Model.Position.PlaneEnum planePosition, ProfileType crossSectionType)
         {
-            string mappedPositionCode = ProfileController.GetMidasSectionOffsetCode(crossSection);
-            return mappedPositionCode;
+            return ProfileController.GetMidasSectionOffsetCode(crossSection);
         }
 
         protected string BuildDummyMaterialStringForComplexPlate(Material material)
