@@ -205,8 +205,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
 
                 foreach (KeyValuePair<int, string> item in this.plateToExport)
                 {
-                    string stringToAdd = item.Value;
-                    plateStrings.Add(stringToAdd);
+                    plateStrings.Add(item.Value);
                 }
                 #endregion
             }
