@@ -279,8 +279,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 			actualModel = new AnalysisDesignModel(this.analysisApplicationName);
 			this.model = new Tekla.Structures.Model.Model();
 			Unit unit = new Unit();
-			unit.LengthUnit = 3;
-			unit.ForceUnit = 5;
+			unit.LengthUnit = LengthUM.LENGTH_UNIT_MM;
+			unit.ForceUnit = ForceUM.FORCE_UNIT_N;
 			unit.TempUnit = "C";
 			this.actualModel.SetUM(unit);
 			AcquireNodes();
