@@ -307,19 +307,19 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// </summary>
 		public double GetLengthMultiplierForImport(int externalUnitLenght) {
 			switch (externalUnitLenght) {
-				case 4:
+				case LengthUM.LENGTH_UNIT_CM:
 					return 10;
-				case 5:
+				case LengthUM.LENGTH_UNIT_DM:
 					return 100;
-				case 2: // lunghezza ft
+				case LengthUM.LENGTH_UNIT_FT: // lunghezza ft
 					return 3.2808398950131235;
-				case 1: // lunghezza in
+				case LengthUM.LENGTH_UNIT_INCH: // lunghezza in
 					return 393.7007874015748;
-				case 7:
+				case LengthUM.LENGTH_UNIT_KM:
 					return 1000000;
-				case 6: // lunghezza mm
+				case LengthUM.LENGTH_UNIT_M: // lunghezza mm
 					return 1000;
-				case 3: // lunghezza m
+				case LengthUM.LENGTH_UNIT_MM: // lunghezza m
 					return 1;
 				default:
 					return 1; // unità di misura non gestita o non definita
@@ -331,21 +331,21 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// </summary>
 		public double GetForceMultiplierForExport(int externalForceLength) {
 			switch (externalForceLength) {
-				case 6:
+				case ForceUM.FORCE_UNIT_DN:
 					return 10;
-				case 3:
+				case ForceUM.FORCE_UNIT_KG:
 					return 9.81;
-				case 2:
+				case ForceUM.FORCE_UNIT_KIP:
 					return 4448;
-				case 7:
+				case ForceUM.FORCE_UNIT_KN:
 					return 1000;
-				case 1:
+				case ForceUM.FORCE_UNIT_LBF:
 					return 4448;
-				case 4:
+				case ForceUM.FORCE_UNIT_METRICTON:
 					return 1;
-				case 8:
+				case ForceUM.FORCE_UNIT_MN:
 					return 1000000;
-				case 5:
+				case ForceUM.FORCE_UNIT_N:
 					return 1;
 				default:
 					return 1; // unità di misura non gestita o non definita
@@ -357,19 +357,19 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// </summary>
 		public double GetLengthMultiplierForExport(int externalUnitLength) {
 			switch (externalUnitLength) {
-				case 4:
+				case LengthUM.LENGTH_UNIT_CM:
 					return 10;
-				case 5:
+				case LengthUM.LENGTH_UNIT_DM:
 					return 100;
-				case 2: // lunghezza ft
+				case LengthUM.LENGTH_UNIT_FT: // lunghezza ft
 					return 3.2808398950131235;
-				case 1: // lunghezza in
+				case LengthUM.LENGTH_UNIT_INCH: // lunghezza in
 					return 393.7007874015748;
-				case 7:
+				case LengthUM.LENGTH_UNIT_KM:
 					return 1000000;
-				case 6: // lunghezza mm
+				case LengthUM.LENGTH_UNIT_M: // lunghezza mm
 					return 1000;
-				case 3: // lunghezza m
+				case LengthUM.LENGTH_UNIT_MM: // lunghezza m
 					return 1;
 				default:
 					return 1; // unità di misura non gestita o non definita
@@ -381,21 +381,21 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// </summary>
 		public double GetForceMultiplierForImport(int externalForceLength) {
 			switch (externalForceLength) {
-				case 6:
+				case ForceUM.FORCE_UNIT_DN:
 					return 10;
-				case 3:
+				case ForceUM.FORCE_UNIT_KG:
 					return 9.81;
-				case 2:
+				case ForceUM.FORCE_UNIT_KIP:
 					return 4448;
-				case 7:
+				case ForceUM.FORCE_UNIT_KN:
 					return 1000;
-				case 1:
+				case ForceUM.FORCE_UNIT_LBF:
 					return 4448;
-				case 4:
+				case ForceUM.FORCE_UNIT_METRICTON:
 					return 1;
-				case 8:
+				case ForceUM.FORCE_UNIT_MN:
 					return 1000000;
-				case 5:
+				case ForceUM.FORCE_UNIT_N:
 					return 1;
 				default:
 					return 1; // unità di misura non gestita o non definita
