@@ -892,15 +892,15 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 						double minZ = double.MaxValue;
 						double maxLength = 0;
 						double thicknessValue = 0;
-						foreach (Node node in ((Plate)element).Nodes) {
+						foreach (Node node in plate.Nodes) {
 							if (node.Z <= minZ) {
 								minZ = node.Z;
 							}
 						}
 
-						for (int i = 0; i < ((Plate)element).Nodes.Count -1 ; i++) {
-							Point Point1 = new Point(((Plate)element).Nodes[i].X, ((Plate)element).Nodes[i].Y, ((Plate)element).Nodes[i].Z);
-							Point Point2 = (i < ((Plate)element).Nodes.Count -2) ? new Point(((Plate)element).Nodes[i+1].X, ((Plate)element).Nodes[i+1].Y, ((Plate)element).Nodes[i+1].Z) : new Point(((Plate)element).Nodes[0].X, ((Plate)element).Nodes[0].Y, ((Plate)element).Nodes[0].Z);
+						for (int i = 0; i < plate.Nodes.Count -1 ; i++) {
+							Point Point1 = new Point(plate.Nodes[i].X, plate.Nodes[i].Y, plate.Nodes[i].Z);
+							Point Point2 = (i < plate.Nodes.Count -2) ? new Point(plate.Nodes[i+1].X, plate.Nodes[i+1].Y, plate.Nodes[i+1].Z) : new Point(plate.Nodes[0].X, plate.Nodes[0].Y, plate.Nodes[0].Z);
 
 							if (Point1.Z == Point2.Z) {
 								if (Distance.PointToPoint(Point1, Point2) > maxLength) {
@@ -913,7 +913,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 							}
 						}
 
-						foreach (Node node in ((Plate)element).Nodes) {
+						foreach (Node node in plate.Nodes) {
 							if (Math.Abs(node.Z - minZ) < 0.001)
 							{
 								nodesToBar.Add(node);
@@ -942,16 +942,16 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 						}
 					} else {
 						ContourPlate contourPlate = new ContourPlate();
-						foreach (Node node in ((Plate)element).Nodes) {
+						foreach (Node node in plate.Nodes) {
 							contourPlate.AddContourPoint(new ContourPoint(new Point(node.X, node.Y, node.Z), new Chamfer()));
 						}
 						contourPlate.Material.MaterialString = element.Material.Name;
-						contourPlate.Profile.ProfileString = "PL" + ((Plate)element).Thickness.Value.ToString().Replace(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, ".");
+						contourPlate.Profile.ProfileString = "PL" + plate.Thickness.Value.ToString().Replace(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, ".");
 
-						if (((Plate)element).Thickness.Offset) {
-							if (Math.Abs((2 * Math.Abs(((Plate)element).Thickness.OffsetValue) - ((Plate)element).Thickness.Value)) < 0.001) {
+						if (plate.Thickness.Offset) {
+							if (Math.Abs((2 * Math.Abs(plate.Thickness.OffsetValue) - plate.Thickness.Value)) < 0.001) {
 								
-								if (((Plate)element).Thickness.OffsetValue > 0)
+								if (plate.Thickness.OffsetValue > 0)
 								{
 									contourPlate.Position.Depth = Position.DepthEnum.FRONT; 
 								}
@@ -962,7 +962,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 
 							} else {
 								contourPlate.Position.Depth = Position.DepthEnum.MIDDLE;
-								contourPlate.Position.DepthOffset = ((Plate)element).Thickness.OffsetValue;
+								contourPlate.Position.DepthOffset = plate.Thickness.OffsetValue;
 							}
 
 						}
@@ -971,7 +971,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 						if (isInsertedPlate) {
 							this.SetStatusAttributeToNew(contourPlate);
 							if (exportFormat == ExportFormatEnum.TSM) {
-								this.SetGuidAttributeToNew(contourPlate, ((Plate)element).ExternalGuid);
+								this.SetGuidAttributeToNew(contourPlate, plate.ExternalGuid);
 							}
 							isModelGeometryChanged = true;
 						}
@@ -1330,8 +1330,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 				foreach (Element element in elements) {
 					ModelPart modelTekla = element.ModelPart;
 
-					if (modelTekla.Tag is ModelObject && !objArrayList.Contains((ModelObject)modelTekla.Tag)) {
-						objArrayList.Add((ModelObject)modelTekla.Tag);
+					if (modelTekla.Tag is ModelObject && !objArrayList.Contains(modelTekla.Tag)) {
+						objArrayList.Add(modelTekla.Tag);
 					}
 				}
 				selector.Select(objArrayList);
