@@ -305,8 +305,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// <summary>
 		/// Metodo pubblico che ottiene il valore di moltiplicazione per il sistema di misura
 		/// </summary>
-		public double GetLengthMultiplierForImport(int externalUnitLenght) {
-			switch (externalUnitLenght) {
+		public double GetLengthMultiplierForImport(int externalUnitLength) {
+			switch (externalUnitLength) {
 				case LengthUM.LENGTH_UNIT_CM:
 					return 10;
 				case LengthUM.LENGTH_UNIT_DM:
@@ -329,8 +329,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// <summary>
 		/// Metodo pubblico che ottiene il valore di moltiplicazione per il sistema di misura
 		/// </summary>
-		public double GetForceMultiplierForExport(int externalForceLength) {
-			switch (externalForceLength) {
+		public double GetForceMultiplierForExport(int externalForceUnit) {
+			switch (externalForceUnit) {
 				case ForceUM.FORCE_UNIT_DN:
 					return 10;
 				case ForceUM.FORCE_UNIT_KG:
@@ -379,8 +379,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// <summary>
 		/// Metodo pubblico che ottiene il valore di moltiplicazione per il sistema di misura
 		/// </summary>
-		public double GetForceMultiplierForImport(int externalForceLength) {
-			switch (externalForceLength) {
+		public double GetForceMultiplierForImport(int externalForceUnit) {
+			switch (externalForceUnit) {
 				case ForceUM.FORCE_UNIT_DN:
 					return 10;
 				case ForceUM.FORCE_UNIT_KG:
@@ -687,9 +687,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 
 			if(modelObjects != null)
             {
-                foreach (ModelObject model in modelObjects)
+                foreach (ModelObject modelObject in modelObjects)
                 {
-					this.SetStatusAttributeToDeleted(model);
+					this.SetStatusAttributeToDeleted(modelObject);
                 }
             }
 		}
@@ -702,11 +702,11 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 			List<int> updatedParts = profileChanges.Keys.Union(releaseChanges.Keys).ToList();
 			foreach (int modelPartId in updatedParts) {
 				try {
-					ModelPart model = this.actualModel.GetModelPartById(modelPartId);
+					ModelPart modelPart = this.actualModel.GetModelPartById(modelPartId);
 					Member member = GetActualMembersByModelID(modelPartId)[0];
 
-					if (model != null) {
-						Part part = model.Tag as Part;
+					if (modelPart != null) {
+						Part part = modelPart.Tag as Part;
 						if (part != null) {
 							//Modifica del profilo
 							if (profileChanges.ContainsKey(modelPartId)) {
@@ -777,10 +777,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 			bool isModelGeometryChanged = false;
 			foreach (KeyValuePair<int, PlateChange> thicknessChange in thicknessChanges) {
 				int analysisId = thicknessChange.Key;
-				ModelPart model = this.actualModel.GetModelPartById(analysisId);
+				ModelPart modelPart = this.actualModel.GetModelPartById(analysisId);
 
-				if (model != null) {
-					Part part = model.Tag as Part;
+				if (modelPart != null) {
+					Part part = modelPart.Tag as Part;
 					if (part != null) {
 						string prefix = ProfileController.GetProfilePrefix(part.Profile.ProfileString);
 						if(part is Beam) {
@@ -810,14 +810,14 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 			foreach (KeyValuePair<int, NodeRestraintChange> nodeChange in restraintChanges) {
 				Node actualNode = this.actualModel.GetNodeById(nodeChange.Key);
 
-				NodeRestraintChange nodeReleasesChange = nodeChange.Value;
+				NodeRestraintChange nodeRestraintChange = nodeChange.Value;
 
 				if (actualNode != null) {
 					AnalysisNode analysisNode = actualNode.Tag as AnalysisNode;
 
 					if (analysisNode != null) {
 						try {
-							AssignNodeRestraintToTeklaNode(analysisNode, nodeReleasesChange.ResultNode);
+							AssignNodeRestraintToTeklaNode(analysisNode, nodeRestraintChange.ResultNode);
 							analysisNode.Modify();
 						} catch {
 						}
@@ -1094,7 +1094,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// Metodo pubblico che inserisce nuovi carichi sulle aste nel modello di Tekla
 		/// </summary>
 		public bool InsertNewMemberLoads(List<MemberLoad> memberLoads) {
-			TransformationPlane originalPlan = this.model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
+			TransformationPlane originalPlane = this.model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
 			bool isModelGeometryChanged = false;
 			foreach (MemberLoad memberLoad in memberLoads) {
 				Element element = this.actualModel.GetElementById(memberLoad.BeamId);
@@ -1204,7 +1204,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 					}
 				}
 			}
-			this.model.GetWorkPlaneHandler().SetCurrentTransformationPlane(originalPlan);
+			this.model.GetWorkPlaneHandler().SetCurrentTransformationPlane(originalPlane);
 			return isModelGeometryChanged;
 		}
 
@@ -1682,7 +1682,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// <summary>
 		/// Crea un nuovo offset per l'estremità della trave
 		/// </summary>
-		private void CreateBeamEndOffset(Part part, int memberCount, int positionsCount,
+		private void CreateBeamEndOffset(Part part, int memberIndex, int positionsCount,
 														ref Member newMember, ref Vector lastStartOffset, ref Vector lastEndOffset) {
 			if (part is Beam) {
 				Beam beam = part as Beam;
@@ -1716,11 +1716,11 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 				newMember.EndOffset.Y = Math.Round(newMember.EndOffset.Y);
 				newMember.EndOffset.Z = Math.Round(newMember.EndOffset.Z);
 
-				if (memberCount == 0) {
+				if (memberIndex == 0) {
 					if (positionsCount > 2) {
 						newMember.EndOffset = new Vector(0, 0, 0);
 					}
-				} else if (memberCount == positionsCount - 2) {
+				} else if (memberIndex == positionsCount - 2) {
 					newMember.StartOffset = lastStartOffset;
 				} else {
 					newMember.StartOffset = lastStartOffset;
