@@ -881,7 +881,6 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 						newMembers.Add(member);
 					}
 
-					//Added
 					modelPart.Tag = teklaMember;
 				}
 				if (element is Plate) {
@@ -937,7 +936,6 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 								}
 								isModelGeometryChanged = true;
 							}
-							//Added
 							modelPart.Tag = beam;
 						}
 					} else {
