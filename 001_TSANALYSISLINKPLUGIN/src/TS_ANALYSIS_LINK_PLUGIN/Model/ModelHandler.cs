@@ -279,8 +279,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 			actualModel = new AnalysisDesignModel(this.analysisApplicationName);
 			this.model = new Tekla.Structures.Model.Model();
 			Unit unit = new Unit();
-			unit.LengthUnit = 3;
-			unit.ForceUnit = 5;
+			unit.LengthUnit = LengthUM.LENGTH_UNIT_MM;
+			unit.ForceUnit = ForceUM.FORCE_UNIT_N;
 			unit.TempUnit = "C";
 			this.actualModel.SetUM(unit);
 			AcquireNodes();
@@ -305,21 +305,21 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// <summary>
 		/// Metodo pubblico che ottiene il valore di moltiplicazione per il sistema di misura
 		/// </summary>
-		public double GetLengthMultiplierForImport(int externalUnitLenght) {
-			switch (externalUnitLenght) {
-				case 4:
+		public double GetLengthMultiplierForImport(int externalUnitLength) {
+			switch (externalUnitLength) {
+				case LengthUM.LENGTH_UNIT_CM:
 					return 10;
-				case 5:
+				case LengthUM.LENGTH_UNIT_DM:
 					return 100;
-				case 2: // lunghezza ft
+				case LengthUM.LENGTH_UNIT_FT: // lunghezza ft
 					return 3.2808398950131235;
-				case 1: // lunghezza in
+				case LengthUM.LENGTH_UNIT_INCH: // lunghezza in
 					return 393.7007874015748;
-				case 7:
+				case LengthUM.LENGTH_UNIT_KM:
 					return 1000000;
-				case 6: // lunghezza mm
+				case LengthUM.LENGTH_UNIT_M: // lunghezza mm
 					return 1000;
-				case 3: // lunghezza m
+				case LengthUM.LENGTH_UNIT_MM: // lunghezza m
 					return 1;
 				default:
 					return 1; // unità di misura non gestita o non definita
@@ -329,23 +329,23 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// <summary>
 		/// Metodo pubblico che ottiene il valore di moltiplicazione per il sistema di misura
 		/// </summary>
-		public double GetForceMultiplierForExport(int externalForceLength) {
-			switch (externalForceLength) {
-				case 6:
+		public double GetForceMultiplierForExport(int externalForceUnit) {
+			switch (externalForceUnit) {
+				case ForceUM.FORCE_UNIT_DN:
 					return 10;
-				case 3:
+				case ForceUM.FORCE_UNIT_KG:
 					return 9.81;
-				case 2:
+				case ForceUM.FORCE_UNIT_KIP:
 					return 4448;
-				case 7:
+				case ForceUM.FORCE_UNIT_KN:
 					return 1000;
-				case 1:
+				case ForceUM.FORCE_UNIT_LBF:
 					return 4448;
-				case 4:
+				case ForceUM.FORCE_UNIT_METRICTON:
 					return 1;
-				case 8:
+				case ForceUM.FORCE_UNIT_MN:
 					return 1000000;
-				case 5:
+				case ForceUM.FORCE_UNIT_N:
 					return 1;
 				default:
 					return 1; // unità di misura non gestita o non definita
@@ -357,19 +357,19 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// </summary>
 		public double GetLengthMultiplierForExport(int externalUnitLength) {
 			switch (externalUnitLength) {
-				case 4:
+				case LengthUM.LENGTH_UNIT_CM:
 					return 10;
-				case 5:
+				case LengthUM.LENGTH_UNIT_DM:
 					return 100;
-				case 2: // lunghezza ft
+				case LengthUM.LENGTH_UNIT_FT: // lunghezza ft
 					return 3.2808398950131235;
-				case 1: // lunghezza in
+				case LengthUM.LENGTH_UNIT_INCH: // lunghezza in
 					return 393.7007874015748;
-				case 7:
+				case LengthUM.LENGTH_UNIT_KM:
 					return 1000000;
-				case 6: // lunghezza mm
+				case LengthUM.LENGTH_UNIT_M: // lunghezza mm
 					return 1000;
-				case 3: // lunghezza m
+				case LengthUM.LENGTH_UNIT_MM: // lunghezza m
 					return 1;
 				default:
 					return 1; // unità di misura non gestita o non definita
@@ -379,23 +379,23 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// <summary>
 		/// Metodo pubblico che ottiene il valore di moltiplicazione per il sistema di misura
 		/// </summary>
-		public double GetForceMultiplierForImport(int externalForceLength) {
-			switch (externalForceLength) {
-				case 6:
+		public double GetForceMultiplierForImport(int externalForceUnit) {
+			switch (externalForceUnit) {
+				case ForceUM.FORCE_UNIT_DN:
 					return 10;
-				case 3:
+				case ForceUM.FORCE_UNIT_KG:
 					return 9.81;
-				case 2:
+				case ForceUM.FORCE_UNIT_KIP:
 					return 4448;
-				case 7:
+				case ForceUM.FORCE_UNIT_KN:
 					return 1000;
-				case 1:
+				case ForceUM.FORCE_UNIT_LBF:
 					return 4448;
-				case 4:
+				case ForceUM.FORCE_UNIT_METRICTON:
 					return 1;
-				case 8:
+				case ForceUM.FORCE_UNIT_MN:
 					return 1000000;
-				case 5:
+				case ForceUM.FORCE_UNIT_N:
 					return 1;
 				default:
 					return 1; // unità di misura non gestita o non definita
@@ -687,9 +687,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 
 			if(modelObjects != null)
             {
-                foreach (ModelObject model in modelObjects)
+                foreach (ModelObject modelObject in modelObjects)
                 {
-					this.SetStatusAttributeToDeleted(model);
+					this.SetStatusAttributeToDeleted(modelObject);
                 }
             }
 		}
@@ -702,11 +702,11 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 			List<int> updatedParts = profileChanges.Keys.Union(releaseChanges.Keys).ToList();
 			foreach (int modelPartId in updatedParts) {
 				try {
-					ModelPart model = this.actualModel.GetModelPartById(modelPartId);
+					ModelPart modelPart = this.actualModel.GetModelPartById(modelPartId);
 					Member member = GetActualMembersByModelID(modelPartId)[0];
 
-					if (model != null) {
-						Part part = model.Tag as Part;
+					if (modelPart != null) {
+						Part part = modelPart.Tag as Part;
 						if (part != null) {
 							//Modifica del profilo
 							if (profileChanges.ContainsKey(modelPartId)) {
@@ -777,10 +777,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 			bool isModelGeometryChanged = false;
 			foreach (KeyValuePair<int, PlateChange> thicknessChange in thicknessChanges) {
 				int analysisId = thicknessChange.Key;
-				ModelPart model = this.actualModel.GetModelPartById(analysisId);
+				ModelPart modelPart = this.actualModel.GetModelPartById(analysisId);
 
-				if (model != null) {
-					Part part = model.Tag as Part;
+				if (modelPart != null) {
+					Part part = modelPart.Tag as Part;
 					if (part != null) {
 						string prefix = ProfileController.GetProfilePrefix(part.Profile.ProfileString);
 						if(part is Beam) {
@@ -810,14 +810,14 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 			foreach (KeyValuePair<int, NodeRestraintChange> nodeChange in restraintChanges) {
 				Node actualNode = this.actualModel.GetNodeById(nodeChange.Key);
 
-				NodeRestraintChange nodeReleasesChange = nodeChange.Value;
+				NodeRestraintChange nodeRestraintChange = nodeChange.Value;
 
 				if (actualNode != null) {
 					AnalysisNode analysisNode = actualNode.Tag as AnalysisNode;
 
 					if (analysisNode != null) {
 						try {
-							AssignNodeRestraintToTeklaNode(analysisNode, nodeReleasesChange.ResultNode);
+							AssignNodeRestraintToTeklaNode(analysisNode, nodeRestraintChange.ResultNode);
 							analysisNode.Modify();
 						} catch {
 						}
@@ -881,7 +881,6 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 						newMembers.Add(member);
 					}
 
-					//Added
 					modelPart.Tag = teklaMember;
 				}
 				if (element is Plate) {
@@ -892,15 +891,15 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 						double minZ = double.MaxValue;
 						double maxLength = 0;
 						double thicknessValue = 0;
-						foreach (Node node in ((Plate)element).Nodes) {
+						foreach (Node node in plate.Nodes) {
 							if (node.Z <= minZ) {
 								minZ = node.Z;
 							}
 						}
 
-						for (int i = 0; i < ((Plate)element).Nodes.Count -1 ; i++) {
-							Point Point1 = new Point(((Plate)element).Nodes[i].X, ((Plate)element).Nodes[i].Y, ((Plate)element).Nodes[i].Z);
-							Point Point2 = (i < ((Plate)element).Nodes.Count -2) ? new Point(((Plate)element).Nodes[i+1].X, ((Plate)element).Nodes[i+1].Y, ((Plate)element).Nodes[i+1].Z) : new Point(((Plate)element).Nodes[0].X, ((Plate)element).Nodes[0].Y, ((Plate)element).Nodes[0].Z);
+						for (int i = 0; i < plate.Nodes.Count -1 ; i++) {
+							Point Point1 = new Point(plate.Nodes[i].X, plate.Nodes[i].Y, plate.Nodes[i].Z);
+							Point Point2 = (i < plate.Nodes.Count -2) ? new Point(plate.Nodes[i+1].X, plate.Nodes[i+1].Y, plate.Nodes[i+1].Z) : new Point(plate.Nodes[0].X, plate.Nodes[0].Y, plate.Nodes[0].Z);
 
 							if (Point1.Z == Point2.Z) {
 								if (Distance.PointToPoint(Point1, Point2) > maxLength) {
@@ -913,7 +912,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 							}
 						}
 
-						foreach (Node node in ((Plate)element).Nodes) {
+						foreach (Node node in plate.Nodes) {
 							if (Math.Abs(node.Z - minZ) < 0.001)
 							{
 								nodesToBar.Add(node);
@@ -937,21 +936,20 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 								}
 								isModelGeometryChanged = true;
 							}
-							//Added
 							modelPart.Tag = beam;
 						}
 					} else {
 						ContourPlate contourPlate = new ContourPlate();
-						foreach (Node node in ((Plate)element).Nodes) {
+						foreach (Node node in plate.Nodes) {
 							contourPlate.AddContourPoint(new ContourPoint(new Point(node.X, node.Y, node.Z), new Chamfer()));
 						}
 						contourPlate.Material.MaterialString = element.Material.Name;
-						contourPlate.Profile.ProfileString = "PL" + ((Plate)element).Thickness.Value.ToString().Replace(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, ".");
+						contourPlate.Profile.ProfileString = "PL" + plate.Thickness.Value.ToString().Replace(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, ".");
 
-						if (((Plate)element).Thickness.Offset) {
-							if (Math.Abs((2 * Math.Abs(((Plate)element).Thickness.OffsetValue) - ((Plate)element).Thickness.Value)) < 0.001) {
+						if (plate.Thickness.Offset) {
+							if (Math.Abs((2 * Math.Abs(plate.Thickness.OffsetValue) - plate.Thickness.Value)) < 0.001) {
 								
-								if (((Plate)element).Thickness.OffsetValue > 0)
+								if (plate.Thickness.OffsetValue > 0)
 								{
 									contourPlate.Position.Depth = Position.DepthEnum.FRONT; 
 								}
@@ -962,7 +960,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 
 							} else {
 								contourPlate.Position.Depth = Position.DepthEnum.MIDDLE;
-								contourPlate.Position.DepthOffset = ((Plate)element).Thickness.OffsetValue;
+								contourPlate.Position.DepthOffset = plate.Thickness.OffsetValue;
 							}
 
 						}
@@ -971,7 +969,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 						if (isInsertedPlate) {
 							this.SetStatusAttributeToNew(contourPlate);
 							if (exportFormat == ExportFormatEnum.TSM) {
-								this.SetGuidAttributeToNew(contourPlate, ((Plate)element).ExternalGuid);
+								this.SetGuidAttributeToNew(contourPlate, plate.ExternalGuid);
 							}
 							isModelGeometryChanged = true;
 						}
@@ -1094,7 +1092,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// Metodo pubblico che inserisce nuovi carichi sulle aste nel modello di Tekla
 		/// </summary>
 		public bool InsertNewMemberLoads(List<MemberLoad> memberLoads) {
-			TransformationPlane originalPlan = this.model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
+			TransformationPlane originalPlane = this.model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
 			bool isModelGeometryChanged = false;
 			foreach (MemberLoad memberLoad in memberLoads) {
 				Element element = this.actualModel.GetElementById(memberLoad.BeamId);
@@ -1204,7 +1202,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 					}
 				}
 			}
-			this.model.GetWorkPlaneHandler().SetCurrentTransformationPlane(originalPlan);
+			this.model.GetWorkPlaneHandler().SetCurrentTransformationPlane(originalPlane);
 			return isModelGeometryChanged;
 		}
 
@@ -1330,8 +1328,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 				foreach (Element element in elements) {
 					ModelPart modelTekla = element.ModelPart;
 
-					if (modelTekla.Tag is ModelObject && !objArrayList.Contains((ModelObject)modelTekla.Tag)) {
-						objArrayList.Add((ModelObject)modelTekla.Tag);
+					if (modelTekla.Tag is ModelObject && !objArrayList.Contains(modelTekla.Tag)) {
+						objArrayList.Add(modelTekla.Tag);
 					}
 				}
 				selector.Select(objArrayList);
@@ -1682,7 +1680,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 		/// <summary>
 		/// Crea un nuovo offset per l'estremità della trave
 		/// </summary>
-		private void CreateBeamEndOffset(Part part, int memberCount, int positionsCount,
+		private void CreateBeamEndOffset(Part part, int memberIndex, int positionsCount,
 														ref Member newMember, ref Vector lastStartOffset, ref Vector lastEndOffset) {
 			if (part is Beam) {
 				Beam beam = part as Beam;
@@ -1716,11 +1714,11 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 				newMember.EndOffset.Y = Math.Round(newMember.EndOffset.Y);
 				newMember.EndOffset.Z = Math.Round(newMember.EndOffset.Z);
 
-				if (memberCount == 0) {
+				if (memberIndex == 0) {
 					if (positionsCount > 2) {
 						newMember.EndOffset = new Vector(0, 0, 0);
 					}
-				} else if (memberCount == positionsCount - 2) {
+				} else if (memberIndex == positionsCount - 2) {
 					newMember.StartOffset = lastStartOffset;
 				} else {
 					newMember.StartOffset = lastStartOffset;
