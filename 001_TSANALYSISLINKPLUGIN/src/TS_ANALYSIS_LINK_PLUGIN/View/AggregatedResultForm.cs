@@ -559,7 +559,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.View {
 			 var selectedElements = new List<ValueObject.Element>();
 			 foreach(ListViewItem item in this.listViewProfileChanges.Items) {
 				 if(item.Selected && item.Tag is MemberChange) {
-					selectedElements.Add(((MemberChange)(item.Tag as MemberChange)).OriginalMember);
+					selectedElements.Add((item.Tag as MemberChange).OriginalMember);
 				 }
 			 }
              this.modelHandler.HighlightMembers(selectedElements);
@@ -570,7 +570,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.View {
 			var selectedElements = new List<ValueObject.Element>();
 			foreach (ListViewItem item in this.listViewThicknessChange.Items) {
 				if (item.Selected && item.Tag is PlateChange) {
-					selectedElements.Add(((PlateChange)(item.Tag as PlateChange)).OriginalPlate);
+					selectedElements.Add((item.Tag as PlateChange).OriginalPlate);
 				}
 			}
 			this.modelHandler.HighlightMembers(selectedElements);
@@ -594,7 +594,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.View {
 			}
 		}
 
-		private void ButtonSelectAllProfiles_Click(object sender, EventArgs e3) {
+		private void ButtonSelectAllProfiles_Click(object sender, EventArgs e) {
 			foreach (ListViewItem item in listViewProfileChanges.Items) {
 				item.Checked = true;
 			}
