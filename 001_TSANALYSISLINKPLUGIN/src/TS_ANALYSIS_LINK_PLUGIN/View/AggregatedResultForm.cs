@@ -453,8 +453,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.View {
 		private void SetModelPartsForInvalidOrMissingOrUnaligned(List<ModelPart> modelParts, IssueType issueType) {
 			foreach (var modelPart in modelParts) {
 				var itemList = new ListViewItem(issueType.ToString());
-				var localizedTxt = LocalizeIssue(issueType);
-				itemList.ToolTipText = localizedTxt;
+				itemList.ToolTipText = LocalizeIssue(issueType);
 
 				var itemPosition = string.Empty;
 				var itemProfile = string.Empty;
