@@ -453,8 +453,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.View {
 		private void SetModelPartsForInvalidOrMissingOrUnaligned(List<ModelPart> modelParts, IssueType issueType) {
 			foreach (var modelPart in modelParts) {
 				var itemList = new ListViewItem(issueType.ToString());
-				var localizedTxt = LocalizeIssue(issueType);
-				itemList.ToolTipText = localizedTxt;
+				itemList.ToolTipText = LocalizeIssue(issueType);
 
 				var itemPosition = string.Empty;
 				var itemProfile = string.Empty;
@@ -559,7 +558,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.View {
 			 var selectedElements = new List<ValueObject.Element>();
 			 foreach(ListViewItem item in this.listViewProfileChanges.Items) {
 				 if(item.Selected && item.Tag is MemberChange) {
-					selectedElements.Add(((MemberChange)(item.Tag as MemberChange)).OriginalMember);
+					selectedElements.Add((item.Tag as MemberChange).OriginalMember);
 				 }
 			 }
              this.modelHandler.HighlightMembers(selectedElements);
@@ -570,7 +569,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.View {
 			var selectedElements = new List<ValueObject.Element>();
 			foreach (ListViewItem item in this.listViewThicknessChange.Items) {
 				if (item.Selected && item.Tag is PlateChange) {
-					selectedElements.Add(((PlateChange)(item.Tag as PlateChange)).OriginalPlate);
+					selectedElements.Add((item.Tag as PlateChange).OriginalPlate);
 				}
 			}
 			this.modelHandler.HighlightMembers(selectedElements);
@@ -594,7 +593,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.View {
 			}
 		}
 
-		private void ButtonSelectAllProfiles_Click(object sender, EventArgs e3) {
+		private void ButtonSelectAllProfiles_Click(object sender, EventArgs e) {
 			foreach (ListViewItem item in listViewProfileChanges.Items) {
 				item.Checked = true;
 			}
