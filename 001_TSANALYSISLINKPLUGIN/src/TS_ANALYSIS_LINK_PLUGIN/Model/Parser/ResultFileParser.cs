@@ -60,9 +60,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
 
             resultModel = new AnalysisDesignModel(modelHandler.AnalysisApplicationName);
 
-            bool b = false;
+            bool fileRead = false;
 
-            b = ReadFile(file, modelHandler);
+            fileRead = ReadFile(file, modelHandler);
 
             //Get back important data from the maps into the resultModel.
             BuildNodes();
@@ -74,10 +74,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
             if (modelHandler.ManageLoads)
             {
                 BuildMemberLoads();
-                bool m = BuildMemberReleases(modelHandler);
+                BuildMemberReleases(modelHandler);
                 BuildNodalLoads();
             }
-            if (b)
+            if (fileRead)
             {
                 return resultModel;
             }
