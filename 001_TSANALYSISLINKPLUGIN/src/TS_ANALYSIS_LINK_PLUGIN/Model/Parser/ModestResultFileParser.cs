@@ -24,9 +24,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
             forceMultiplier = 1;
             resultModel = new AnalysisDesignModel(modelHandler.AnalysisApplicationName);
 
-            bool hasTOMdetails = false;
+            bool fileRead = false;
 
-            hasTOMdetails = ReadFile(file, modelHandler);
+            fileRead = ReadFile(file, modelHandler);
 
             BuildNodes();
             BuildMaterials();
@@ -40,11 +40,11 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
             {
 
                 BuildMemberLoads();
-                bool ris = BuildMemberReleases(modelHandler);
+                BuildMemberReleases(modelHandler);
                 BuildNodalLoads();
             }
 
-            if (hasTOMdetails)
+            if (fileRead)
                 return resultModel;
             else
                 return null;
@@ -53,7 +53,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
         protected bool ReadFile(string file, ModelHandler modelHandler)
         {
             ClearMaps();
-            bool hasTOMdetails = false;
+            bool success = false;
             StreamReader reader = null;
             string loadCase = string.Empty;
 
@@ -88,7 +88,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                 while ((line = reader.ReadLine()) != null)
                 {
 
-                    hasTOMdetails = true;
+                    success = true;
 
                     string cLine = line.Trim();
                     if (lastLine != string.Empty)
@@ -227,7 +227,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
             catch (System.Exception ex)
             {
                 System.Console.WriteLine(ex.Message);
-                hasTOMdetails = false;
+                success = false;
             }
             finally
             {
@@ -236,7 +236,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                     reader.Close();
                 }
             }
-            return hasTOMdetails;
+            return success;
         }
 
         protected override void ClearMaps()
