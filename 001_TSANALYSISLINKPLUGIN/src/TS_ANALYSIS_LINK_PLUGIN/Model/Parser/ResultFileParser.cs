@@ -1128,7 +1128,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
             bool hasErrors = false;
             foreach (KeyValuePair<int, string[]> entry in memberReleasesHash)
             {
-                bool addFor = false;
+                bool skipRelease = false;
                 int ID = entry.Key;
                 string TypeAndValue = entry.Value[0];
                 string StartEndValue = entry.Value[1];
@@ -1166,7 +1166,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                         string errorMesage = Localization.GetText("albl_PartialReleaseStartUxNotManaged");
                         errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
                         log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
-                        addFor = true;
+                        skipRelease = true;
                     }
                     else
                     {
@@ -1195,7 +1195,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                         string errorMesage = Localization.GetText("albl_PartialReleaseStartUyNotManaged");
                         errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
                         log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
-                        addFor = true;
+                        skipRelease = true;
                     }
                     else
                     {
@@ -1223,7 +1223,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                         string errorMesage = Localization.GetText("albl_PartialReleaseStartUzNotManaged");
                         errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
                         log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
-                        addFor = true;
+                        skipRelease = true;
                     }
                     else
                     {
@@ -1329,7 +1329,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                         string errorMesage = Localization.GetText("albl_PartialReleaseEndUxNotManaged");
                         errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
                         log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
-                        addFor = true;
+                        skipRelease = true;
                     }
                     else
                     {
@@ -1358,7 +1358,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                         string errorMesage = Localization.GetText("albl_PartialReleaseEndUyNotManaged");
                         errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
                         log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
-                        addFor = true;
+                        skipRelease = true;
                     }
                     else
                     {
@@ -1385,7 +1385,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                         string errorMesage = Localization.GetText("albl_PartialReleaseEndUzNotManaged");
                         errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
                         log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
-                        addFor = true;
+                        skipRelease = true;
                     }
                     else
                     {
@@ -1487,7 +1487,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                         frameRls.EndTypeMz = AnalysisConnectivity.ConnectivityEnum.FIXED;
                     }
                 }
-                if (addFor)
+                if (skipRelease)
                 {
                     hasErrors = true;
                 }
@@ -1691,7 +1691,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                                 string val2 = splitParametersById[13];
                                 int teklaLoadType = 3;
 
-                                bool addLoad = false;
+                                bool skipLoad = false;
 
                                 if (countClass == "BEAM")
                                 {
@@ -1719,7 +1719,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                                     }
                                     catch (FormatException)
                                     {
-                                        addLoad = true;
+                                        skipLoad = true;
                                     }
 
                                     ml.StartDistance = firstDist;
@@ -1733,7 +1733,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                                         ml.StartValue = (firstValue * forceMultiplier / lengthMultiplier) * 1e3;
                                     }
 
-                                    if (!addLoad)
+                                    if (!skipLoad)
                                     {
                                         // Concentrated Load
                                         if (loadTypeString == "CONLOAD")
@@ -1765,10 +1765,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                                             }
                                             catch (FormatException)
                                             {
-                                                addLoad = true;
+                                                skipLoad = true;
                                             }
 
-                                            if (!addLoad)
+                                            if (!skipLoad)
                                             {
                                                 ml.EndDistance = secondDist;
                                                 ml.EndValue = (secondValue * forceMultiplier / lengthMultiplier) * 1e3;
@@ -1829,7 +1829,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                                 double factorMY = 0.0;
                                 double factorMZ = 0.0;
                                 string loadTypeString = string.Empty;
-                                bool addLoad = false;
+                                bool skipLoad = false;
                                 try
                                 {
                                     factorX = Convert.ToDouble(splitParametersById[1].Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
@@ -1841,11 +1841,11 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                                 }
                                 catch (FormatException)
                                 {
-                                    addLoad = true;
+                                    skipLoad = true;
                                 }
                                 loadTypeString = splitParametersById[7];
 
-                                if (!addLoad)
+                                if (!skipLoad)
                                 {
                                     NodalLoad nl = new NodalLoad();
                                     nl.Force = new Vector(factorX * forceMultiplier, factorY * forceMultiplier, factorZ * forceMultiplier);
