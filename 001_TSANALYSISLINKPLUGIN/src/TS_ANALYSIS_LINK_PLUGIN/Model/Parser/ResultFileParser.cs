@@ -1163,9 +1163,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                     if (rigidOrPartial == "NO")
                     {
                         frameRls.StartTypeUx = AnalysisConnectivity.ConnectivityEnum.FREE;
-                        string errorMesage = Localization.GetText("albl_PartialReleaseStartUxNotManaged");
-                        errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
-                        log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
+                        string errorMessage = Localization.GetText("albl_PartialReleaseStartUxNotManaged");
+                        errorMessage = errorMessage.Replace("{0}", frameRls.MemberId.ToString());
+                        log.Warning(errorMessage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
                         skipRelease = true;
                     }
                     else
@@ -1192,9 +1192,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                     if (rigidOrPartial == "NO")
                     {
                         frameRls.StartTypeUy = AnalysisConnectivity.ConnectivityEnum.FREE;
-                        string errorMesage = Localization.GetText("albl_PartialReleaseStartUyNotManaged");
-                        errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
-                        log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
+                        string errorMessage = Localization.GetText("albl_PartialReleaseStartUyNotManaged");
+                        errorMessage = errorMessage.Replace("{0}", frameRls.MemberId.ToString());
+                        log.Warning(errorMessage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
                         skipRelease = true;
                     }
                     else
@@ -1220,9 +1220,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                     if (rigidOrPartial == "NO")
                     {
                         frameRls.StartTypeUz = AnalysisConnectivity.ConnectivityEnum.FREE;
-                        string errorMesage = Localization.GetText("albl_PartialReleaseStartUzNotManaged");
-                        errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
-                        log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
+                        string errorMessage = Localization.GetText("albl_PartialReleaseStartUzNotManaged");
+                        errorMessage = errorMessage.Replace("{0}", frameRls.MemberId.ToString());
+                        log.Warning(errorMessage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
                         skipRelease = true;
                     }
                     else
@@ -1326,9 +1326,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                     if (rigidOrPartial == "NO")
                     {
                         frameRls.EndTypeUx = AnalysisConnectivity.ConnectivityEnum.FREE;
-                        string errorMesage = Localization.GetText("albl_PartialReleaseEndUxNotManaged");
-                        errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
-                        log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
+                        string errorMessage = Localization.GetText("albl_PartialReleaseEndUxNotManaged");
+                        errorMessage = errorMessage.Replace("{0}", frameRls.MemberId.ToString());
+                        log.Warning(errorMessage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
                         skipRelease = true;
                     }
                     else
@@ -1355,9 +1355,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                     if (rigidOrPartial == "NO")
                     {
                         frameRls.EndTypeUy = AnalysisConnectivity.ConnectivityEnum.FREE;
-                        string errorMesage = Localization.GetText("albl_PartialReleaseEndUyNotManaged");
-                        errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
-                        log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
+                        string errorMessage = Localization.GetText("albl_PartialReleaseEndUyNotManaged");
+                        errorMessage = errorMessage.Replace("{0}", frameRls.MemberId.ToString());
+                        log.Warning(errorMessage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
                         skipRelease = true;
                     }
                     else
@@ -1382,9 +1382,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                     if (rigidOrPartial == "NO")
                     {
                         frameRls.EndTypeUz = AnalysisConnectivity.ConnectivityEnum.FREE;
-                        string errorMesage = Localization.GetText("albl_PartialReleaseEndUzNotManaged");
-                        errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
-                        log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
+                        string errorMessage = Localization.GetText("albl_PartialReleaseEndUzNotManaged");
+                        errorMessage = errorMessage.Replace("{0}", frameRls.MemberId.ToString());
+                        log.Warning(errorMessage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
                         skipRelease = true;
                     }
                     else
