@@ -60,9 +60,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
 
             resultModel = new AnalysisDesignModel(modelHandler.AnalysisApplicationName);
 
-            bool b = false;
+            bool fileRead = false;
 
-            b = ReadFile(file, modelHandler);
+            fileRead = ReadFile(file, modelHandler);
 
             //Get back important data from the maps into the resultModel.
             BuildNodes();
@@ -74,10 +74,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
             if (modelHandler.ManageLoads)
             {
                 BuildMemberLoads();
-                bool m = BuildMemberReleases(modelHandler);
+                BuildMemberReleases(modelHandler);
                 BuildNodalLoads();
             }
-            if (b)
+            if (fileRead)
             {
                 return resultModel;
             }
@@ -1128,7 +1128,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
             bool hasErrors = false;
             foreach (KeyValuePair<int, string[]> entry in memberReleasesHash)
             {
-                bool addFor = false;
+                bool skipRelease = false;
                 int ID = entry.Key;
                 string TypeAndValue = entry.Value[0];
                 string StartEndValue = entry.Value[1];
@@ -1163,10 +1163,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                     if (rigidOrPartial == "NO")
                     {
                         frameRls.StartTypeUx = AnalysisConnectivity.ConnectivityEnum.FREE;
-                        string errorMesage = Localization.GetText("albl_PartialReleaseStartUxNotManaged");
-                        errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
-                        log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
-                        addFor = true;
+                        string errorMessage = Localization.GetText("albl_PartialReleaseStartUxNotManaged");
+                        errorMessage = errorMessage.Replace("{0}", frameRls.MemberId.ToString());
+                        log.Warning(errorMessage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
+                        skipRelease = true;
                     }
                     else
                     {
@@ -1192,10 +1192,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                     if (rigidOrPartial == "NO")
                     {
                         frameRls.StartTypeUy = AnalysisConnectivity.ConnectivityEnum.FREE;
-                        string errorMesage = Localization.GetText("albl_PartialReleaseStartUyNotManaged");
-                        errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
-                        log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
-                        addFor = true;
+                        string errorMessage = Localization.GetText("albl_PartialReleaseStartUyNotManaged");
+                        errorMessage = errorMessage.Replace("{0}", frameRls.MemberId.ToString());
+                        log.Warning(errorMessage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
+                        skipRelease = true;
                     }
                     else
                     {
@@ -1220,10 +1220,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                     if (rigidOrPartial == "NO")
                     {
                         frameRls.StartTypeUz = AnalysisConnectivity.ConnectivityEnum.FREE;
-                        string errorMesage = Localization.GetText("albl_PartialReleaseStartUzNotManaged");
-                        errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
-                        log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
-                        addFor = true;
+                        string errorMessage = Localization.GetText("albl_PartialReleaseStartUzNotManaged");
+                        errorMessage = errorMessage.Replace("{0}", frameRls.MemberId.ToString());
+                        log.Warning(errorMessage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
+                        skipRelease = true;
                     }
                     else
                     {
@@ -1326,10 +1326,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                     if (rigidOrPartial == "NO")
                     {
                         frameRls.EndTypeUx = AnalysisConnectivity.ConnectivityEnum.FREE;
-                        string errorMesage = Localization.GetText("albl_PartialReleaseEndUxNotManaged");
-                        errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
-                        log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
-                        addFor = true;
+                        string errorMessage = Localization.GetText("albl_PartialReleaseEndUxNotManaged");
+                        errorMessage = errorMessage.Replace("{0}", frameRls.MemberId.ToString());
+                        log.Warning(errorMessage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
+                        skipRelease = true;
                     }
                     else
                     {
@@ -1355,10 +1355,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                     if (rigidOrPartial == "NO")
                     {
                         frameRls.EndTypeUy = AnalysisConnectivity.ConnectivityEnum.FREE;
-                        string errorMesage = Localization.GetText("albl_PartialReleaseEndUyNotManaged");
-                        errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
-                        log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
-                        addFor = true;
+                        string errorMessage = Localization.GetText("albl_PartialReleaseEndUyNotManaged");
+                        errorMessage = errorMessage.Replace("{0}", frameRls.MemberId.ToString());
+                        log.Warning(errorMessage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
+                        skipRelease = true;
                     }
                     else
                     {
@@ -1382,10 +1382,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                     if (rigidOrPartial == "NO")
                     {
                         frameRls.EndTypeUz = AnalysisConnectivity.ConnectivityEnum.FREE;
-                        string errorMesage = Localization.GetText("albl_PartialReleaseEndUzNotManaged");
-                        errorMesage = errorMesage.Replace("{0}", frameRls.MemberId.ToString());
-                        log.Warning(errorMesage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
-                        addFor = true;
+                        string errorMessage = Localization.GetText("albl_PartialReleaseEndUzNotManaged");
+                        errorMessage = errorMessage.Replace("{0}", frameRls.MemberId.ToString());
+                        log.Warning(errorMessage, LogCategoryEnum.INCOMPATIBLE_CONSTRAINTS);
+                        skipRelease = true;
                     }
                     else
                     {
@@ -1487,7 +1487,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                         frameRls.EndTypeMz = AnalysisConnectivity.ConnectivityEnum.FIXED;
                     }
                 }
-                if (addFor)
+                if (skipRelease)
                 {
                     hasErrors = true;
                 }
@@ -1691,7 +1691,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                                 string val2 = splitParametersById[13];
                                 int teklaLoadType = 3;
 
-                                bool addLoad = false;
+                                bool skipLoad = false;
 
                                 if (countClass == "BEAM")
                                 {
@@ -1719,7 +1719,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                                     }
                                     catch (FormatException)
                                     {
-                                        addLoad = true;
+                                        skipLoad = true;
                                     }
 
                                     ml.StartDistance = firstDist;
@@ -1733,7 +1733,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                                         ml.StartValue = (firstValue * forceMultiplier / lengthMultiplier) * 1e3;
                                     }
 
-                                    if (!addLoad)
+                                    if (!skipLoad)
                                     {
                                         // Concentrated Load
                                         if (loadTypeString == "CONLOAD")
@@ -1765,10 +1765,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                                             }
                                             catch (FormatException)
                                             {
-                                                addLoad = true;
+                                                skipLoad = true;
                                             }
 
-                                            if (!addLoad)
+                                            if (!skipLoad)
                                             {
                                                 ml.EndDistance = secondDist;
                                                 ml.EndValue = (secondValue * forceMultiplier / lengthMultiplier) * 1e3;
@@ -1829,7 +1829,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                                 double factorMY = 0.0;
                                 double factorMZ = 0.0;
                                 string loadTypeString = string.Empty;
-                                bool addLoad = false;
+                                bool skipLoad = false;
                                 try
                                 {
                                     factorX = Convert.ToDouble(splitParametersById[1].Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
@@ -1841,11 +1841,11 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
                                 }
                                 catch (FormatException)
                                 {
-                                    addLoad = true;
+                                    skipLoad = true;
                                 }
                                 loadTypeString = splitParametersById[7];
 
-                                if (!addLoad)
+                                if (!skipLoad)
                                 {
                                     NodalLoad nl = new NodalLoad();
                                     nl.Force = new Vector(factorX * forceMultiplier, factorY * forceMultiplier, factorZ * forceMultiplier);
