@@ -37,14 +37,14 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.ProfileManagement
             OperationLog log = OperationLog.GetInstance();
 
             string tekla = "undefined";
-            string effe5 = externalProfile.Name;
+            string profileName = externalProfile.Name;
 
             bool tableFound = false;
             if (mapToTeklaBySectionCode.ContainsKey(sectionCode))
             {
-                if (mapToTeklaBySectionCode[sectionCode].ContainsKey(effe5))
+                if (mapToTeklaBySectionCode[sectionCode].ContainsKey(profileName))
                 {
-                    tekla = mapToTeklaBySectionCode[sectionCode][effe5];
+                    tekla = mapToTeklaBySectionCode[sectionCode][profileName];
                     tableFound = true;
                 }
             }
