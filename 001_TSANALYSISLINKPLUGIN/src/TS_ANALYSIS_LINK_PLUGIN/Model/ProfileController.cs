@@ -44,12 +44,12 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model
             bool isVertical = false;
             bool storeSection = false;
 
-            Section authSection = CloneSection(otherSection.ReferenceAxisForMember, otherSection,
+            Section clonedSection = CloneSection(otherSection.ReferenceAxisForMember, otherSection,
                                                       storeSection, isVertical);
 
             foreach (var section in horizontalSection)
             {
-                if (IsSimilar(section.Value, authSection, isVertical))
+                if (IsSimilar(section.Value, clonedSection, isVertical))
                     return section.Value;
 
             }
@@ -65,12 +65,12 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model
             bool isVertical = true;
             bool storeSection = false;
 
-            Section authSection = CloneSection(otherSection.ReferenceAxisForMember, otherSection,
+            Section clonedSection = CloneSection(otherSection.ReferenceAxisForMember, otherSection,
                                                       isVertical, storeSection);
 
             foreach (var section in verticalSection)
             {
-                if (IsSimilar(section.Value, authSection, isVertical))
+                if (IsSimilar(section.Value, clonedSection, isVertical))
                     return section.Value;
             }
 
@@ -272,9 +272,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model
             tw = 0;
             tf = 0;
 
-            string characterToRemove = ConcreteTParametricProfilePrefix;
-
-            string insideData = profileString.Replace(characterToRemove, string.Empty);
+            string insideData = profileString.Replace(ConcreteTParametricProfilePrefix, string.Empty);
 
             string[] profileValues = insideData.Split(new char[] { '-', 'X', 'x', '*' }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -297,10 +295,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model
             tw = 0;
             tf = 0;
 
-            string characterToRemove = ConcreteLParametricProfilePrefix;
 
-
-            string insideData = profileString.Replace(characterToRemove, string.Empty);
+            string insideData = profileString.Replace(ConcreteLParametricProfilePrefix, string.Empty);
 
             string[] profileValues = insideData.Split(new char[] { '-', 'X', 'x', '*' }, StringSplitOptions.RemoveEmptyEntries);
 
