@@ -95,9 +95,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN
         }
 
 
-        public void CreateModel(String analyisModelName, String filename)
+        public void CreateModel(String analysisModelName, String filename)
         {
-            if (!analyisModelName.Equals(string.Empty) && !filename.Equals(string.Empty))
+            if (!analysisModelName.Equals(string.Empty) && !filename.Equals(string.Empty))
             {
             }
         }
@@ -110,9 +110,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN
             }
         }
 
-        public void CloseApplication(String analyisModelName, String filename)
+        public void CloseApplication(String analysisModelName, String filename)
         {
-            if (!analyisModelName.Equals(string.Empty) && !filename.Equals(string.Empty))
+            if (!analysisModelName.Equals(string.Empty) && !filename.Equals(string.Empty))
             {
             }
         }
