@@ -193,13 +193,13 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Handler
                     part.Profile.ID
                     );
 
-                int num = part.PartID.ID;
-                Part partModel = model.SelectModelObject(new Identifier(num)) as Part;
+                int partId = part.PartID.ID;
+                Part partModel = model.SelectModelObject(new Identifier(partId)) as Part;
                 String reportValue = string.Empty;
                 partModel.GetReportProperty("PROFILE_TYPE", ref reportValue);
                 if (reportValue == "B")
                 {
-                    Console.WriteLine("la parte %i è una piastra", num);
+                    Console.WriteLine("la parte %i è una piastra", partId);
                     if (partModel is ContourPlate contourPlate)
                     {
                         Console.WriteLine("è una contour plate con %i vertici", contourPlate.Contour.ContourPoints.Count);
