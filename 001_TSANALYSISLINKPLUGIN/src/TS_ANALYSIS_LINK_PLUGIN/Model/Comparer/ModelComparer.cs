@@ -551,17 +551,17 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Comparer
             IEnumerator<Element> elements = model.GetElementsEnumerator();
             while (elements.MoveNext())
             {
-                Plate m = elements.Current as Plate;
-                if (m != null)
+                Plate plate = elements.Current as Plate;
+                if (plate != null)
                 {
-                    int id = m.ModelID;
+                    int id = plate.ModelID;
 
                     if (!list.ContainsKey(id))
                     {
                         list.Add(id, new List<Plate>());
                     }
 
-                    list[id].Add(m);
+                    list[id].Add(plate);
                 }
             }
 
@@ -721,8 +721,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Comparer
             List<Point> actualPoints = new List<Point>();
             foreach (Node n in nodes)
             {
-                Point m = new Point(n.X, n.Y, n.Z);
-                actualPoints.Add(m);
+                Point point = new Point(n.X, n.Y, n.Z);
+                actualPoints.Add(point);
             }
 
             foreach (Plate p in plateList)
@@ -730,8 +730,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Comparer
                 List<Point> externalPoints = new List<Point>();
                 foreach (Node n in p.Nodes)
                 {
-                    Point m = new Point(n.X, n.Y, n.Z);
-                    externalPoints.Add(m);
+                    Point point = new Point(n.X, n.Y, n.Z);
+                    externalPoints.Add(point);
                 }
 
                 if (GeometryUtils.ArePointsListsEqual(actualPoints, externalPoints))
