@@ -1,9 +1,11 @@
+using TS_ANALYSIS_LINK_PLUGIN.Model;
+
 namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
 {
     public class Unit
     {
-        private int lengthUnit = 6;
-        private int forceUnit = 7;
+        private int lengthUnit = LengthUM.LENGTH_UNIT_M;
+        private int forceUnit = ForceUM.FORCE_UNIT_KN;
         private string tempUnit = string.Empty; 
         private double lengthUnitMultiplier = 1; 
         private double forceUnitMultiplier = 1;
