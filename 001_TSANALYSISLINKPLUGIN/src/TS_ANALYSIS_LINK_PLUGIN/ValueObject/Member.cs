@@ -128,7 +128,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
                     double y = this.endNode.Y - this.startNode.Y;
                     double z = this.endNode.Z - this.startNode.Z;
                     double toDegree = 360 / (2 * Math.PI);
-                    Vector up = this.UpDirection as Vector;
+                    Vector up = this.UpDirection;
                     double upx = up.X;
                     double upy = up.Y;
                     double upz = up.Z;
@@ -162,9 +162,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
                             double p1pLength = 0.0;
                             double p1pXp = 0.0;
                             double cos = 0;
-                            double p1p = 0;
-                            double pp = 0;
-                            double sign = 0;
+                            double crossX = 0;
+                            double crossY = 0;
+                            double crossZ = 0;
 
                             CrossProduct(x, y, z, 0, 0, 1000, ref p1pX, ref p1pY, ref p1pZ, ref p1pLength);
                             p1pXp = p0pXp1p * p1pLength;
@@ -181,8 +181,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
                                 }
                                 beta = Math.Acos(cos) * toDegree;
 
-                                CrossProduct(p1pX, p1pY, p1pZ, p0pX, p0pY, p0pZ, ref p1p, ref pp, ref sign);
-                                if (p1p * x + pp * y + sign * z < 0)
+                                CrossProduct(p1pX, p1pY, p1pZ, p0pX, p0pY, p0pZ, ref crossX, ref crossY, ref crossZ);
+                                if (crossX * x + crossY * y + crossZ * z < 0)
                                 {
                                     beta = -beta;
                                 }
