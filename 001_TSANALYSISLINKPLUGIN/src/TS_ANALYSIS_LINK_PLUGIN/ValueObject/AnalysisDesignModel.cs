@@ -30,10 +30,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
         private List<Thickness> thicknesses = new List<Thickness>();
 
 
-        public AnalysisDesignModel(string analysisAplicationName)
+        public AnalysisDesignModel(string analysisApplicationName)
         {
           
-            this.AnalysisAplicationName = analysisAplicationName;
+            this.AnalysisAplicationName = analysisApplicationName;
         }
 
         public string AnalysisAplicationName { get; set; }
@@ -107,7 +107,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
             }
         }
 
-        public void AddContraints(Constraint constraint)
+        public void AddConstraint(Constraint constraint)
         {
             constraints.Add(constraint);
         }
