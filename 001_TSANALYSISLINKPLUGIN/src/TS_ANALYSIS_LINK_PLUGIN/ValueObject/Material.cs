@@ -9,7 +9,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
         private string concreteMaterialCode;
         private double youngModulus;
         private double poissonRatio;
-        private double thermaCoefficient;
+        private double thermalCoefficient;
         private double massDensity;
 
         public int ID
@@ -49,8 +49,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
         }
         public double ThermaCoefficient
         {
-            get { return thermaCoefficient; }
-            set { thermaCoefficient = value; }
+            get { return thermalCoefficient; }
+            set { thermalCoefficient = value; }
         }
         public double MassDensity
         {
@@ -60,7 +60,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
 
         public override string ToString()
         {
-            return "ID: " + id + " Name:" + name + " Category: " + category + " y: " + youngModulus + " p:" + poissonRatio + " t:" + thermaCoefficient + " m:" + massDensity;
+            return "ID: " + id + " Name:" + name + " Category: " + category + " y: " + youngModulus + " p:" + poissonRatio + " t:" + thermalCoefficient + " m:" + massDensity;
         }
 
         public override bool Equals(object obj)
