@@ -39,7 +39,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
                 return false;
             }
 
-            LoadGroup other = (LoadGroup)obj; ;
+            LoadGroup other = (LoadGroup)obj;
             if ((this.Type != other.Type) ||
                     (this.Name != other.Name))
             {

@@ -61,8 +61,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
                 y[2] = nodes[2].Y;
                 z[2] = nodes[2].Z;
 
-                double val = Math.Abs((x[1] - x[0]) * (y[2] - y[0]) - (y[1] - y[0]) * (x[2] - x[0]));
-                if (val < 1E-03)
+                double normalZ = Math.Abs((x[1] - x[0]) * (y[2] - y[0]) - (y[1] - y[0]) * (x[2] - x[0]));
+                if (normalZ < 1E-03)
                 {
                     return true;
                 }
