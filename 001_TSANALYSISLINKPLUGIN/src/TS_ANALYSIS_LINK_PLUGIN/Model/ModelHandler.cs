@@ -317,9 +317,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 					return 393.7007874015748;
 				case LengthUM.LENGTH_UNIT_KM:
 					return 1000000;
-				case LengthUM.LENGTH_UNIT_M: // lunghezza mm
+				case LengthUM.LENGTH_UNIT_M: // lunghezza m
 					return 1000;
-				case LengthUM.LENGTH_UNIT_MM: // lunghezza m
+				case LengthUM.LENGTH_UNIT_MM: // lunghezza mm
 					return 1;
 				default:
 					return 1; // unità di misura non gestita o non definita
@@ -367,9 +367,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 					return 393.7007874015748;
 				case LengthUM.LENGTH_UNIT_KM:
 					return 1000000;
-				case LengthUM.LENGTH_UNIT_M: // lunghezza mm
+				case LengthUM.LENGTH_UNIT_M: // lunghezza m
 					return 1000;
-				case LengthUM.LENGTH_UNIT_MM: // lunghezza m
+				case LengthUM.LENGTH_UNIT_MM: // lunghezza mm
 					return 1;
 				default:
 					return 1; // unità di misura non gestita o non definita
@@ -1101,7 +1101,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 					ModelObject member = element.ModelPart.Tag as ModelObject;
 
 					if (member != null) {
-						LoadGroup loadGroup = this.actualModel.GetSilimalLoadGroup(memberLoad.LoadGroup);
+						LoadGroup loadGroup = this.actualModel.GetSimilarLoadGroup(memberLoad.LoadGroup);
 						Tekla.Structures.Model.LoadGroup teklaLoadGroup = null;
 						bool isLoadGroupGood = true;
 						if (loadGroup == null) {
@@ -1235,7 +1235,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 
 			bool isModelGeometryChanged = false;
 			foreach (NodalLoad nodeLoad in nodeLoads) {
-				LoadGroup loadGroup = this.actualModel.GetSilimalLoadGroup(nodeLoad.LoadGroup);
+				LoadGroup loadGroup = this.actualModel.GetSimilarLoadGroup(nodeLoad.LoadGroup);
 				Tekla.Structures.Model.LoadGroup teklaLoadGroup = null;
 				bool isLoadGroupGood = true;
 				if (loadGroup == null) {
@@ -1619,7 +1619,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 			material.Name = analysisPart.Material.Name;
 			material.MassDensity = member.Material.Density / Math.Pow(10, 9);
 			material.PoissonRatio = member.Material.PoissonsRatio;
-			material.ThermaCoefficient = member.Material.ThermalDilatation;
+			material.ThermalCoefficient = member.Material.ThermalDilatation;
 			material.YoungModulus = member.Material.ModulusOfElasticity / Math.Pow(10, 6);
 			switch (analysisPart.Material.MaterialType) {
 				case AnalysisMaterial.MaterialTypeEnum.STEEL:
@@ -1888,7 +1888,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 			}
 			material.MassDensity = analysisPart.Material.Density / Math.Pow(10, 9);
 			material.PoissonRatio = analysisPart.Material.PoissonsRatio;
-			material.ThermaCoefficient = analysisPart.Material.ThermalDilatation;
+			material.ThermalCoefficient = analysisPart.Material.ThermalDilatation;
 			material.YoungModulus = analysisPart.Material.ModulusOfElasticity / Math.Pow(10, 6);
 			if (material.YoungModulus == 0) {
 				material.YoungModulus = 1;

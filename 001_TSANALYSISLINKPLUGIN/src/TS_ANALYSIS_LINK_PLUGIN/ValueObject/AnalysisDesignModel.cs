@@ -33,10 +33,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
         public AnalysisDesignModel(string analysisApplicationName)
         {
           
-            this.AnalysisAplicationName = analysisApplicationName;
+            this.AnalysisApplicationName = analysisApplicationName;
         }
 
-        public string AnalysisAplicationName { get; set; }
+        public string AnalysisApplicationName { get; set; }
 
         private Unit unit;
         public void SetUM(Unit unit)
@@ -410,7 +410,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
         }
 
 
-        public LoadGroup GetSilimalLoadGroup(LoadGroup loadGroup)
+        public LoadGroup GetSimilarLoadGroup(LoadGroup loadGroup)
         {
             foreach (LoadGroup actLoadGroup in this.loadGroups)
             {

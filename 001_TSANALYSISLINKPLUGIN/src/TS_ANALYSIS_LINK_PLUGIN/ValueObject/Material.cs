@@ -47,7 +47,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
             get { return poissonRatio; }
             set { poissonRatio = value; }
         }
-        public double ThermaCoefficient
+        public double ThermalCoefficient
         {
             get { return thermalCoefficient; }
             set { thermalCoefficient = value; }

@@ -217,7 +217,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Comparer
 
                             bool ignored = false;
                             double actualLocalAxisRotation = ProfileController.AdjustBetaAngleByProfile(
-                                actualModel.AnalysisAplicationName,
+                                actualModel.AnalysisApplicationName,
                                 actualMember.BetaAngle,
                                 actualMember,
                                 ref ignored);

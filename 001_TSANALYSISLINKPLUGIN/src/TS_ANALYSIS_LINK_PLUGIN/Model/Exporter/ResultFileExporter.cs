@@ -1504,7 +1504,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                         {
                             double ym = (material.YoungModulus) * lengthMultiplier;
                             double pr = material.PoissonRatio;
-                            double tc = material.ThermaCoefficient;
+                            double tc = material.ThermalCoefficient;
 
                             string ms = material.Name;
                             if (ms.Length > 16)

@@ -787,7 +787,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
 
                     material.YoungModulus = youngModulus;
                     material.PoissonRatio = poissonRatio;
-                    material.ThermaCoefficient = thermalCoefficient;
+                    material.ThermalCoefficient = thermalCoefficient;
                     material.MassDensity = massDensity;
 
                     if(string.IsNullOrEmpty(material.Name))
