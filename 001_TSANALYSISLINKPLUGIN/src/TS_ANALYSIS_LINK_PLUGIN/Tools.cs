@@ -55,11 +55,6 @@ namespace TS_ANALYSIS_LINK_PLUGIN
                     return keyName.GetValue(parameter).ToString();
                 }
 
-                if (keyName.GetValue(parameter) != null)
-                {
-                    return keyName.GetValue(parameter).ToString();
-                }
-
                 keyName = keyName.OpenSubKey("Tekla");
                 if (keyName == null)
                 {

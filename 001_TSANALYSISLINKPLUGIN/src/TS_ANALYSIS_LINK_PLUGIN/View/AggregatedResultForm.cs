@@ -548,7 +548,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.View {
 			 this.timerPlateSelector.Start();
 		}
 
-		private void ListViewDeletedMember_SelectedIndexChanged(object sender, EventArgs e) {
+		private void ListViewIssues_SelectedIndexChanged(object sender, EventArgs e) {
 			 this.timerIssueSelector.Stop();
 			 this.timerIssueSelector.Start();
 		}
@@ -1905,7 +1905,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.View {
 			this.listViewIssues.TabIndex = 7;
 			this.listViewIssues.UseCompatibleStateImageBehavior = false;
 			this.listViewIssues.View = System.Windows.Forms.View.Details;
-			this.listViewIssues.SelectedIndexChanged += new System.EventHandler(this.ListViewDeletedMember_SelectedIndexChanged);
+			this.listViewIssues.SelectedIndexChanged += new System.EventHandler(this.ListViewIssues_SelectedIndexChanged);
 			this.listViewIssues.DoubleClick += new System.EventHandler(this.ListViewIssues_DoubleClick);
 			// 
 			// columnHeaderCategory
