@@ -84,7 +84,7 @@ namespace Tests
         {
             Environment.CurrentDirectory = Root;
             string registry = Path.Combine(Path.GetTempPath(), "ts-link-registry-" + Guid.NewGuid().ToString("N"));
-            Copy(Path.Combine(Root, "001_TSANALYSISLINKPLUGIN", "settings", "registry"), registry);
+            Copy(Path.Combine(Root, "TS_ANALYSIS_LINK_PLUGIN", "settings", "registry"), registry);
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
             Environment.SetEnvironmentVariable("XS_AD_ENVIRONMENT", "europe");
             Environment.SetEnvironmentVariable("XS_LANGUAGE", "ENGLISH");
@@ -95,7 +95,7 @@ namespace Tests
         private static string FindRoot()
         {
             string folder = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(folder, "001_TSANALYSISLINKPLUGIN"))) folder = Path.GetDirectoryName(folder);
+            while (!Directory.Exists(Path.Combine(folder, "TS_ANALYSIS_LINK_PLUGIN"))) folder = Path.GetDirectoryName(folder);
             return folder;
         }
 

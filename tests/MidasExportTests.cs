@@ -200,9 +200,9 @@ namespace Tests
             using (Dialogs dialogs = Answer())
             {
                 foreach (string[] missing in new[] {
-                    new[] { "MaterialMappingFile", "001_TSANALYSISLINKPLUGIN/settings/NoSuchFile.txt" },
-                    new[] { "MaterialMappingFile", "001_TSANALYSISLINKPLUGIN/NoSuchFolder/MaterialMapping.txt" },
-                    new[] { "ProfileMappingFile", "001_TSANALYSISLINKPLUGIN/NoSuchFolder/ProfileMapping.txt" } })
+                    new[] { "MaterialMappingFile", "TS_ANALYSIS_LINK_PLUGIN/settings/NoSuchFile.txt" },
+                    new[] { "MaterialMappingFile", "TS_ANALYSIS_LINK_PLUGIN/NoSuchFolder/MaterialMapping.txt" },
+                    new[] { "ProfileMappingFile", "TS_ANALYSIS_LINK_PLUGIN/NoSuchFolder/ProfileMapping.txt" } })
                 {
                     object mapping = key.GetValue(missing[0]);
                     key.SetValue(missing[0], missing[1]);

@@ -169,7 +169,7 @@ namespace Tests
 
         private static string ExpectedText(string key)
         {
-            foreach (string line in File.ReadAllLines(Path.Combine(Settings.Root, "001_TSANALYSISLINKPLUGIN", "settings", "Localization.txt")))
+            foreach (string line in File.ReadAllLines(Path.Combine(Settings.Root, "TS_ANALYSIS_LINK_PLUGIN", "settings", "Localization.txt")))
                 if (line.StartsWith(key + "=")) return line.Substring(key.Length + 1);
             return null;
         }
