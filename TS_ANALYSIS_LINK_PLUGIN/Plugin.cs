@@ -122,6 +122,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN
             this.modelHandler.ManagePlates = choiceForm.PlateChecked;
             this.modelHandler.ManageSectionOffset = !this.modelHandler.UseNeutralAxis;
             this.modelHandler.ManageRigidLink = choiceForm.RigidLinkChecked;
+            choiceForm.Dispose();
 
             OperationLog operationLog = OperationLog.GetInstance();
             OperationLog.SetBasePathAndName(System.IO.Path.Combine(this.modelHandler.ModelPath, "Analysis", this.modelHandler.AnalysisModelName), this.analysisApplicationName);

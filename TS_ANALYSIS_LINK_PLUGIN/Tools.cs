@@ -44,7 +44,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN
                     return keyName.GetValue(parameter).ToString();
                 }
 
-                keyName = keyName.OpenSubKey("SOFTWARE");
+                using (RegistryKey parentKey = keyName)
+                    keyName = parentKey.OpenSubKey("SOFTWARE");
                 if (keyName == null)
                 {
                     return string.Empty;
@@ -55,7 +56,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN
                     return keyName.GetValue(parameter).ToString();
                 }
 
-                keyName = keyName.OpenSubKey("Tekla");
+                using (RegistryKey parentKey = keyName)
+                    keyName = parentKey.OpenSubKey("Tekla");
                 if (keyName == null)
                 {
                     return string.Empty;
@@ -65,7 +67,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN
                     return keyName.GetValue(parameter).ToString();
                 }
 
-                keyName = keyName.OpenSubKey("Structures");
+                using (RegistryKey parentKey = keyName)
+                    keyName = parentKey.OpenSubKey("Structures");
                 if (keyName == null)
                 {
                     return string.Empty;
@@ -75,7 +78,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN
                     return keyName.GetValue(parameter).ToString();
                 }
 
-                keyName = keyName.OpenSubKey("Plugins");
+                using (RegistryKey parentKey = keyName)
+                    keyName = parentKey.OpenSubKey("Plugins");
                 if ((keyName == null))
                 {
                     return string.Empty;
@@ -85,7 +89,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN
                     return keyName.GetValue(parameter).ToString();
                 }
 
-                keyName = keyName.OpenSubKey("AnalysisDotNet");
+                using (RegistryKey parentKey = keyName)
+                    keyName = parentKey.OpenSubKey("AnalysisDotNet");
                 if ((keyName == null))
                 {
                     return string.Empty;
@@ -95,7 +100,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN
                     return keyName.GetValue(parameter).ToString();
                 }
 
-                keyName = keyName.OpenSubKey(applicationName);
+                using (RegistryKey parentKey = keyName)
+                    keyName = parentKey.OpenSubKey(applicationName);
                 if ((keyName == null))
                 {
                     return string.Empty;
@@ -111,6 +117,11 @@ namespace TS_ANALYSIS_LINK_PLUGIN
             {
                 return string.Empty;
             }
+            finally
+            {
+                if (keyName != null)
+                    keyName.Close();
+            }
         }
 
         public static bool UtilIsEmptyOrCommentLine(String text)
@@ -123,6 +134,11 @@ namespace TS_ANALYSIS_LINK_PLUGIN
             text = text.Replace('\t', ' ');            //sostituisco col spazio ogni caraterre di tabulazione
             String[] array;
             array = text.Split(new Char[] { ' ' });
+            foreach (String piece in array)
+            {
+                if (piece.Length > 0)
+                    subText.Add(piece);
+            }
 
             return subText.Count > 0;
         }

@@ -14,6 +14,7 @@ namespace Tests
     public sealed class Dialogs : IDisposable
     {
         public readonly List<string> Seen = new List<string>();
+        public readonly List<Form> Forms = new List<Form>();
         public readonly List<string> Messages = new List<string>();
         private readonly Dictionary<string, Action<Form>> answers = new Dictionary<string, Action<Form>>();
         private readonly HashSet<Form> handled = new HashSet<Form>();
@@ -53,6 +54,7 @@ namespace Tests
                 handled.Add(form);
                 string type = form.GetType().Name;
                 Seen.Add(type);
+                Forms.Add(form);
                 Action<Form> answer;
                 if (answers.TryGetValue(type, out answer))
                 {

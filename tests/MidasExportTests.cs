@@ -64,6 +64,7 @@ namespace Tests
                 Assert.True(Run("TS_MIDAS_PLUGIN", "1"));
                 Assert.Equal(new[] { "SelectionForm", "ChoiceForm", "MessageBoxForm" }, dialogs.Seen);
                 Assert.Equal("Operation completed.", dialogs.Messages[0]);
+                Assert.True(dialogs.Forms[0].IsDisposed && dialogs.Forms[1].IsDisposed); // the format and choice dialogs are released
             }
             string text = File.ReadAllText(ResultFile(folder)).Replace("\t", " ");
             Assert.Matches(@"\*NODE\s+1, 0 , 0 , 0 ;[^*]+6, 0 , 5000 , 4000 ;", text);
@@ -77,6 +78,15 @@ namespace Tests
             Assert.Matches(@"\*CONLOAD\s+4,\s+0,\s+0,\s+-5000,", text);
             Assert.Matches(@"\*ELASTICLINK\s+\d+,\s+5,\s+6,\s+RIGID", text);
             Assert.True(File.Exists(Path.Combine(folder, "Analysis", ExampleModel.AnalysisModelName, "TS_MIDAS_PLUGIN.log")));
+
+            // a beam load given from its end backwards: 3000 mm from the start to 4500 mm from the end is written from 1500 to 3000
+            foreach (AnalysisDecomposedMemberLoad load in new AnalysisObjectSelector().GetAllObjectsWithType(AnalysisObject.AnalysisObjectEnum.DECOMPOSED_MEMBERLOAD, ExampleModel.AnalysisModelName))
+            {
+                load.StartDistance = 3000;
+                load.EndDistance = 4500;
+            }
+            using (Answer()) Assert.True(Run("TS_MIDAS_PLUGIN", "1"));
+            Assert.Contains("aDir[1],\t,\t,\t,0.25,\t-0.01,\t0.5,", File.ReadAllText(ResultFile(folder)));
         }
 
         [Fact]
@@ -120,16 +130,22 @@ namespace Tests
             }
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
+            string midas;
             try
             {
                 using (Answer()) Assert.True(Run("TS_MIDAS_PLUGIN", "1"));
                 using (Answer()) Assert.True(Run("TS_MODEST_PLUGIN", "1"));
+                midas = File.ReadAllText(ResultFile(folder));
+                // element 3 given a section of its own dimensions, which the mapping does not name
+                File.WriteAllText(ResultFile(folder), midas.Replace("\t3\t,BEAM\t,1\t,2\t", "\t3\t,BEAM\t,1\t,3\t")
+                    .Replace("\tIPE300\n", "\tIPE300\n3,\tDBUSER,\tMYH,\tCC,\t1,\t0,\t0,\t0,\t0,\t0,\tYES,\tNO,\tH,\t2,\t300.5,\t150,\t7.1,\t10.7,\t0\n"));
+                using (MidasImportTests.AcceptAll(Answer())) Assert.True(Run("TS_MIDAS_PLUGIN", "6"));
             }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
             }
-            string midas = File.ReadAllText(ResultFile(folder));
+            Assert.Equal("HI300.5-7.1-10.7*150", MidasImportTests.PartById(3).Profile.ProfileString);
             Assert.Contains("YES,\t200.5,\t0,", midas);
             Assert.Matches(@"\*BEAMLOAD\s+3,[^\n]*,-?0(\.0+)?,\t-0.0105,\t1,\t-0.0105,", midas);
             string modest = File.ReadAllText(ResultFile(folder, ".tsm"));
@@ -169,6 +185,11 @@ namespace Tests
             Assert.Contains("NAME=ULS, GEN", text);
             Assert.Single(Regex.Matches(text, @"\*NODE"));
             Assert.Single(Regex.Matches(text, @"\*ENDDATA"));
+
+            // the old file cannot be pruned into its backup: the export stops and leaves the old file as it was
+            Directory.CreateDirectory(file + "_bkp");
+            using (Answer()) Assert.False(Run("TS_MIDAS_PLUGIN", "1"));
+            Assert.Equal(text, File.ReadAllText(file));
         }
 
         [Fact]

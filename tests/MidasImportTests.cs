@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.IO;
 using System.Windows.Forms;
 using Example;
@@ -99,10 +100,12 @@ namespace Tests
         {
             ExportAndEdit(text => text
                 .Replace("\t1\t,BEAM\t,1\t,1\t,1\t,3\t,0\t; Tekla ID: 1\n", string.Empty)
-                .Replace("\t2,\t111111,", "\t2,\t111000,").Replace("NO,\t000010,", "NO,\t000000,").Replace("\t\t\t\t000010,", "\t\t\t\t000000,"));
+                .Replace("\t2,\t111111,", "\t2,\t111000,").Replace("NO,\t000010,", "NO,\t000000,").Replace("\t\t\t\t000010,", "\t\t\t\t000000,")
+                .Replace("\t10001,", "\t7\t,BEAM\t,1\t,9\t,5\t,6\t,0\n\t10001,")); // an element of a section the file lacks is left out
             List<string> details = new List<string>();
             Action<Form> closeDetails = f => { details.Add(f.GetType().Name + ": " + ListText(f)); Dialogs.Click(f, "buttonClose"); };
-            using (Dialogs dialogs = MidasExportTests.Answer().On("IssueDetailsForm", closeDetails).On("MemberReleasesChangesDetailsForm", closeDetails))
+            Action<Form> closeIssue = f => { details.Add(f.Controls.Find("labelIssue", true)[0].Text + ": " + ListText(f)); Dialogs.Click(f, "buttonClose"); };
+            using (Dialogs dialogs = MidasExportTests.Answer().On("IssueDetailsForm", closeIssue).On("MemberReleasesChangesDetailsForm", closeDetails))
             {
                 AcceptAll(dialogs, f =>
                 {
@@ -113,7 +116,7 @@ namespace Tests
                 });
                 Assert.True(MidasExportTests.Run("TS_MIDAS_PLUGIN", "6"));
             }
-            Assert.Matches(@"^IssueDetailsForm: 1 .*HEA300.*S355", details[0]);
+            Assert.Matches(@"^Missing - 1: 1 .*HEA300.*S355", details[0]);
             Assert.Matches(@"^MemberReleasesChangesDetailsForm: 3 Old start release .*FREE.*New start release (CONNECTED ; 0 ){6}", details[1]);
             Assert.Equal(1, Tekla.Structures.Model.UI.ModelObjectSelector.Selected[0].Identifier.ID);
 
@@ -142,13 +145,17 @@ namespace Tests
             }
             Assert.Equal(string.Empty, Status(PartById(3)));
 
-            // a file whose reading breaks off at a malformed node number, in MIDAS's format and in ModeSt's
-            foreach (string application in new[] { "TS_MIDAS_PLUGIN", "TS_MODEST_PLUGIN" })
+            // a file whose reading breaks off: at a malformed node number, in MIDAS's format and in ModeSt's; cut off before a VALUE section's further lines
+            foreach (string[] broken in new[] {
+                new[] { "TS_MIDAS_PLUGIN", "\t5, 6000 ,", "\t5x, 6000 ," },
+                new[] { "TS_MODEST_PLUGIN", "\t5, 6000 ,", "\t5x, 6000 ," },
+                new[] { "TS_MIDAS_PLUGIN", "2,\tDBUSER[\\s\\S]*", "2,\tVALUE,\tIPE300,\tCC,\t1,\t0,\t0,\t0,\t0,\t0,\tYES,\tNO,\tH,\t1,\tEN,\tIPE300\n" } })
             {
+                string application = broken[0];
                 string extension = application == "TS_MIDAS_PLUGIN" ? ".mgt" : ".tsm";
                 using (MidasExportTests.Answer()) Assert.True(MidasExportTests.Run(application, "1"));
                 string file = MidasExportTests.ResultFile(folder, extension);
-                File.WriteAllText(file, File.ReadAllText(file).Replace("\t5, 6000 ,", "\t5x, 6000 ,"));
+                File.WriteAllText(file, Regex.Replace(File.ReadAllText(file), broken[1], broken[2]));
                 using (Dialogs dialogs = MidasExportTests.Answer().On("AggregatedResultForm", f => f.Close()))
                 {
                     Assert.True(MidasExportTests.Run(application, "6"));

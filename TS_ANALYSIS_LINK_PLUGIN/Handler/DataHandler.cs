@@ -90,7 +90,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Handler
 
         public static void OpenApplication()
             {
-            if (Instance == null)
+            if (instance == null)
             {
                 instance = new DataHandler();
                 analysisModel.Select();
@@ -406,12 +406,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Handler
                         continue;
                     }
                     List<string> materialStrings = new List<string>();
-                    if (Tools.UtilGetSubStrings(readline, materialStrings))
+                    if (!Tools.UtilGetSubStrings(readline, materialStrings) || materialStrings.Count != 3)
                     {
-                        if (materialStrings.Count != 3)
-                        {
-                            continue;
-                        }
+                        continue;
                     }
                     MaterialParameter materialParameter = new MaterialParameter(materialStrings[0], materialStrings[1], materialStrings[2]);
                     if (!materialParameters.Contains(materialParameter))
@@ -447,7 +444,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Handler
                         continue;
                     }
                     List<string> profileStrings = new List<string>();
-                    if (!Tools.UtilGetSubStrings(readline, profileStrings) && profileStrings.Count != 3)
+                    if (!Tools.UtilGetSubStrings(readline, profileStrings) || profileStrings.Count != 3)
                     {
                         continue;
                     }

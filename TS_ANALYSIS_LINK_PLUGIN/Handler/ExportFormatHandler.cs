@@ -18,6 +18,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Handler
                     var selectionForm = new SelectionForm(analysisApplicationName);
                     selectionForm.ShowDialog();
                     exportFormat = selectionForm.GenSelected ? ExportFormatEnum.MGT : ExportFormatEnum.MCT;
+                    selectionForm.Dispose();
                     break;
                 default:
                     exportFormat = ExportFormatEnum.ND;

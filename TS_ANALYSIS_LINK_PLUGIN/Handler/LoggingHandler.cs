@@ -19,7 +19,6 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Handler
         public static LoggingHandler Instance { 
             get
             {
-                MessageBox.Show("getting logging handler");
                 Console.WriteLine("getting logging handler");
                 lock (padLock)
                 {

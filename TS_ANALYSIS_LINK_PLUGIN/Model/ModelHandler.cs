@@ -8,6 +8,7 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 using TS_ANALYSIS_LINK_PLUGIN.Handler;
+using TS_ANALYSIS_LINK_PLUGIN.Util;
 using TS_ANALYSIS_LINK_PLUGIN.Model.ProfileManagement;
 using TS_ANALYSIS_LINK_PLUGIN.ValueObject;
 using System.Globalization;
@@ -763,6 +764,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 						}
 					}
 				} catch (Exception) {
+					OperationLog.GetInstance().Warning(Localization.GetText("albl_MemberChangesNotApplied").Replace("{0}", modelPartId.ToString()));
 				}
 			}
 			if (isModelGeometryChanged) {
@@ -1053,6 +1055,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 							startNode.Modify();
 							endNode.Modify();
 						} catch {
+							OperationLog.GetInstance().Warning(Localization.GetText("albl_NewMemberRestraintsNotApplied").Replace("{0}", member.ID.ToString()));
 						}
 					}
 				}
@@ -1979,6 +1982,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 			memberLoad.CSCode = analysisMemberLoad.CSCode == AnalysisDecomposedLoad.LoadCoordinateEnum.LOCAL ? 1 : 0;
 			Member member = this.actualModel.GetElementById(memberLoad.BeamId) as Member;
 			double memberLength = (member == null) ? 0 : member.GetLength();
+			memberLoad.StartDistance = Math.Round(analysisMemberLoad.StartDistance);
 			memberLoad.EndDistance = Math.Round(memberLength - analysisMemberLoad.EndDistance, 2);
 			memberLoad.EndValue = Math.Round(analysisMemberLoad.EndValue, 2);
 			memberLoad.TeklaMemberLoad = analysisMemberLoad;
@@ -1997,7 +2001,6 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 			}
 
 			memberLoad.LoadType = (int)analysisMemberLoad.AnalysisLoadType;
-			memberLoad.StartDistance = Math.Round(analysisMemberLoad.StartDistance);
 			memberLoad.StartValue = Math.Round(analysisMemberLoad.StartValue, 2);
 
 			return memberLoad;

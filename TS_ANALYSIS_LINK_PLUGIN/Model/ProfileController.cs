@@ -592,6 +592,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model
 
                 member.StartSection.OffsetRotation = member.StartSection.OffsetRotation - 180;
 
+                if (secondSection != firstSection)
+                    secondSection.OffsetRotation = secondSection.OffsetRotation - 180;
+
                 if (firstPlane == Tekla.Structures.Model.Position.PlaneEnum.RIGHT)
                     firstPlane = Tekla.Structures.Model.Position.PlaneEnum.LEFT;
                 else if (firstPlane == Tekla.Structures.Model.Position.PlaneEnum.LEFT)

@@ -234,7 +234,8 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Util
             StreamReader sr = null;
             try
             {
-                writer.Close();
+                if (writer != null)
+                    writer.Close();
                 sr = new StreamReader(fullPath, System.Text.Encoding.Default);
                 ret = sr.ReadToEnd();
             }
@@ -260,6 +261,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Util
             {
                 if (writer != null)
                     writer.Close();
+                writer = null;
                 File.Delete(fullPath);
                 writer = File.AppendText(fullPath);
             }

@@ -51,7 +51,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.Type.GetHashCode() ^ (this.Name == null ? 0 : this.Name.GetHashCode());
         }
     }
 }

@@ -271,6 +271,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.ValueObject
             Section newSection = new Section();
             newSection.id = this.id;
             newSection.name = this.name;
+            newSection.externalName = this.externalName;
             newSection.propertyA = this.propertyA;
             newSection.propertyAvy = this.propertyAvy;
             newSection.propertyAvz = this.propertyAvz;

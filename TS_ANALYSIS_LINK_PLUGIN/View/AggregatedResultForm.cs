@@ -222,9 +222,9 @@ namespace TS_ANALYSIS_LINK_PLUGIN.View {
 		}
 
 		public void SetElementsDeleted(List<ValueObject.Element> elementsDeleted) {
-			listViewIssues.Items.Clear();
 			foreach (var element in elementsDeleted) {
-				var itemList = new ListViewItem(element.ID.ToString());
+				var itemList = new ListViewItem(IssueType.MISSING.ToString());
+				itemList.SubItems.Add(element.ID.ToString());
 
 				var itemPosition = string.Empty;
 				var itemProfile = string.Empty;
@@ -818,7 +818,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.View {
 					var actualModelPart = modelHandler.ActualModel.GetModelPartById(modelPart.ModelID);
 					var externalModelPart = modelHandler.ExternalModel.GetModelPartById(modelPart.ModelID);
 					var issueDetailsForm = new IssueDetailsForm(applicationName);
-					issueDetailsForm.SetIssueInfo(IssueType.INVALID, actualModelPart, externalModelPart);
+					issueDetailsForm.SetIssueInfo((IssueType)Enum.Parse(typeof(IssueType), this.listViewIssues.Items[index].Text), actualModelPart, externalModelPart);
 					issueDetailsForm.ShowDialog();
 				}
 			}

@@ -138,7 +138,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                 {
                     PruneResultFile(fileName);
                 }
-                catch (System.Exception)
+                catch (FileNotFoundException)
                 {
                 }
             }
@@ -1732,7 +1732,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                                 if (firstIndex != -1 && lastIndex != -1)
                                 {
                                     String restraints = resultRestraintString.Substring(firstIndex + 1, (lastIndex - firstIndex - 1));
-                                    if (restraints == resultRestraintString)
+                                    if (restraintString.Contains("," + restraints + ","))
                                     {
                                         skipString = true;
                                     }
@@ -2136,7 +2136,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
             string line;    //current line
             string originalLine;   //current line
             StreamReader sr = new StreamReader(fileName);                       //master result file
-            StreamWriter sw = new StreamWriter(fileName + "_bkp");     // temporary result file
+            StreamWriter sw = null;     // temporary result file
             List<string> lst = new List<string>();
             bool materialCode = false;
             bool loadCaseName = false;
@@ -2146,6 +2146,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
             
             try
             {
+                sw = new StreamWriter(fileName + "_bkp");
                 while ((line = sr.ReadLine()) != null)
                 {
                     originalLine = line;
@@ -2285,9 +2286,6 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Exporter
                         }
                     }
                 }
-            }
-            catch (System.Exception)
-            {
             }
             finally
             {

@@ -483,7 +483,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
             }
             catch (Exception)
             {
-                
+                throw;
             }
 
             sectionsHash.Add(sectionId, ArrayTemp.ToArray());
@@ -1554,6 +1554,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.Parser
 
             Section startSection = resultModel.GetSectionById(startSectionId);
             Section endSection = resultModel.GetSectionById(endSectionId);
+            if (startSection == null || endSection == null)
+            {
+                return;
+            }
             member.StartSection = startSection.Clone();
             member.EndSection = endSection.Clone();
 

@@ -133,6 +133,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model.ProfileManagement
                     case ProfileType.TWIN_C2:  // Describes a twin of C-shaped beams (one-piece area, type2).
                         break;
                 }
+                tekla = tekla.Replace(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, ".");
             }
             return tekla;
         }
