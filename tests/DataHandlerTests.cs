@@ -1,6 +1,9 @@
+using System;
 using System.IO;
 using Example;
+using Tekla.Structures;
 using Tekla.Structures.Analysis;
+using Tekla.Structures.Model;
 using TS_ANALYSIS_LINK_PLUGIN.Handler;
 using TS_ANALYSIS_LINK_PLUGIN.Model;
 using Xunit;
@@ -17,6 +20,9 @@ namespace Tests
         {
             MidasExportTests.NewModel();
             string file = Path.Combine(Settings.Root, ExampleModel.AnalysisModelName + ".mgt");
+            TextWriter console = Console.Out;
+            StringWriter printed = new StringWriter();
+            Console.SetOut(printed);
             try
             {
                 using (Dialogs dialogs = new Dialogs())
@@ -27,6 +33,7 @@ namespace Tests
                     for (int export = 0; export < 2; export++)
                     {
                         if (export > 0) MidasExportTests.NewModel();
+                        new Model().SelectModelObject(new Identifier(4)).ReportProperties["PROFILE_TYPE"] = "B"; // the slab
                         DataHandler.Export(new ModelHandler("TS_MIDAS_PLUGIN", ExampleModel.AnalysisModelName));
                     }
                     DataHandler.CloseApplication();
@@ -37,9 +44,11 @@ namespace Tests
                 Assert.Matches(@"(?m)^member id:1 .* snode 1 eNode 3\r?$", text);
                 Assert.Matches(@"(?m)^member id:2 .* snode 2 eNode 4\r?$", text);
                 Assert.Matches(@"(?m)^member id:3 .* snode 3 eNode 4\r?$", text);
+                Assert.Contains("la parte 4 è una piastra", printed.ToString());
             }
             finally
             {
+                Console.SetOut(console);
                 File.Delete(file);
             }
         }

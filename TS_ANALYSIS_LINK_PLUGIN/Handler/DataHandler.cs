@@ -84,7 +84,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Handler
             TransferData();
             DateTime ended = DateTime.Now;
             LoggingHandler.WriteToLog("Transfer ended: " + ended.ToShortTimeString(), LoggingHandler.LogLevel.Info);
-            LoggingHandler.WriteToLog("Elapsed time: " + new DateTime(ended.Ticks - started.Ticks).Second.ToString() + " s", LoggingHandler.LogLevel.Info);
+            LoggingHandler.WriteToLog("Elapsed time: " + ((int)(ended - started).TotalSeconds).ToString() + " s", LoggingHandler.LogLevel.Info);
             Console.ReadLine();
             }
 
@@ -199,10 +199,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Handler
                 partModel.GetReportProperty("PROFILE_TYPE", ref reportValue);
                 if (reportValue == "B")
                 {
-                    Console.WriteLine("la parte %i è una piastra", partId);
+                    Console.WriteLine("la parte {0} è una piastra", partId);
                     if (partModel is ContourPlate contourPlate)
                     {
-                        Console.WriteLine("è una contour plate con %i vertici", contourPlate.Contour.ContourPoints.Count);
+                        Console.WriteLine("è una contour plate con {0} vertici", contourPlate.Contour.ContourPoints.Count);
                     }
                     }
 
@@ -394,9 +394,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Handler
         private static void LoadMaterialMapping(String applicationName)
         {
             materialParameters.Clear();
+            StreamReader file = null;
             try
             {
-                StreamReader file = new StreamReader(Tools.UtilRegGetStringValue(applicationName, "MaterialMappingFile"));
+                file = new StreamReader(Tools.UtilRegGetStringValue(applicationName, "MaterialMappingFile"));
                 string readline;
                 while (!file.EndOfStream)
                 {
@@ -422,6 +423,11 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Handler
             {
                 LoggingHandler.WriteToLog("Material mapping file not found.\n" + ex, LoggingHandler.LogLevel.Error);
             }
+            finally
+            {
+                if (file != null)
+                    file.Close();
+            }
         }
 
         private static void LoadProfileMapping(String applicationName)
@@ -431,9 +437,10 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Handler
                 return;
             }
             profileParameters.Clear();
+            StreamReader file = null;
             try
             {
-                StreamReader file = new StreamReader(Tools.UtilRegGetStringValue(applicationName, "ProfileMappingFile"));
+                file = new StreamReader(Tools.UtilRegGetStringValue(applicationName, "ProfileMappingFile"));
                 string readline;
                 while (!file.EndOfStream)
                 {
@@ -461,6 +468,11 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Handler
             catch (Exception ex)
             {
                 LoggingHandler.WriteToLog("Profile mapping file not found.\n" + ex, LoggingHandler.LogLevel.Error);
+            }
+            finally
+            {
+                if (file != null)
+                    file.Close();
             }
         }
 

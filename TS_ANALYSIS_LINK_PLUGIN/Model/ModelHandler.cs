@@ -822,6 +822,7 @@ namespace TS_ANALYSIS_LINK_PLUGIN.Model {
 							AssignNodeRestraintToTeklaNode(analysisNode, nodeRestraintChange.ResultNode);
 							analysisNode.Modify();
 						} catch {
+							OperationLog.GetInstance().Warning(Localization.GetText("albl_NodeRestraintsNotApplied").Replace("{0}", nodeChange.Key.ToString()));
 						}
 					}
 				}
